@@ -1,0 +1,12 @@
+namespace GalneVan.Tools.AlvaVan
+{
+    /// <summary>
+    /// Others is 0, the default value.
+    /// </summary>
+    public enum ReaderType
+    {
+        Others,
+
+        WindowsLiveMail
+    }
+}

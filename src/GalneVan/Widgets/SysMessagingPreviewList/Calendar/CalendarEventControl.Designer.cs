@@ -1,0 +1,9 @@
+namespace GalneVan.Widgets.SysMessagingPreviewList.Calendar
+{
+    internal class CalendarEventControl : System.Windows.Forms.UserControl
+    {
+        public CalendarEventControl()
+        {
+        }
+    }
+}

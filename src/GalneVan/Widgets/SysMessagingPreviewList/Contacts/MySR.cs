@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
+{
+    /// <summary>
+    /// Toolstrip renderer that keeps the system look but draws no toolstrip border.
+    /// </summary>
+    public class MySR : ToolStripSystemRenderer
+    {
+        public MySR()
+        {
+        }
+
+        protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
+        {
+            // by not calling the base class the border is never drawn
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+
+using GalneVan.Widgets.SysMessagingPreviewList.Common;
+
+using TORTEZA;
+
+namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
+{
+    /// <summary>
+    /// Hex View Presenter
+    /// </summary>
+    class MailHexViewPresenter : MailViewPresenter
+    {
+        #region :: PRIVATE MEMBERS ::
+        /// <summary>
+        /// Starts as a literal so log calls have a class name even if the runtime lookup below
+        /// throws.
+        /// </summary>
+        private string CLASS_NAME;
+        #endregion //PRIVATE MEMBERS
+
+        #region CONSTRUCTOR
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public MailHexViewPresenter()
+        {
+            this.CLASS_NAME = "MailHexViewPresenter";
+            try
+            {
+                // Replaces the literal with the runtime type name, so a subclass logs under its
+                // own name.
+                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+            }
+            catch (Exception ex)
+            {
+                MainUserControl.LogError(this.CLASS_NAME, "Constructor", ex);
+            }
+        }
+
+        #endregion //CONSTRUCTOR
+
+        #region :: PUBLIC FUNCTIONS : View Presenter functions ::
+        internal override object InitViewDetails(object p_objectToView)
+        {
+            string strEMLFilePath = null;
+            TORTEZA.SysMessagingItems.Mail mailItemObject = null;
+            try
+            {
+                // A non-Mail object throws InvalidCastException here; it is logged and the method
+                // returns null.
+                mailItemObject = (TORTEZA.SysMessagingItems.Mail)p_objectToView;
+
+                if (null != mailItemObject)
+                {
+                    strEMLFilePath          = mailItemObject.m_strEMLFilePath;
+
+                    // Called after the path is read, so the returned value is the path the item
+                    // held before conversion.
+                    this.ConvertEmailItemToEml(mailItemObject);
+                }
+            }
+            catch (Exception ex)
+            {
+                MainUserControl.LogError(this.CLASS_NAME, "InitViewDetails", ex);
+            }
+            finally
+            {
+                p_objectToView = null;
+                mailItemObject = null;
+            }
+            // Null when the input is null, is not a Mail, or the cast fails; otherwise the item's
+            // saved file path.
+            return strEMLFilePath;
+        }
+
+        #endregion //PUBLIC FUNCTIONS
+    }
+}
