@@ -340,24 +340,6 @@ namespace TORTEZA.VMReader
     }
 
     /// <summary>
-    /// Describes the type of the VM disk format
-    /// </summary>
-    public enum VMDKType
-    {
-        /// <summary>
-        /// VMDK which is composed of many extent which cannot be bigger than 2GB in size
-        /// </summary>
-        twoGbMaxExtentFlat,
-        /// <summary>
-        /// VMDK which is composed of a single extent (can be dynamically expanded in size)
-        /// </summary>
-        monoithicSparse,
-        /// <summary>
-        /// VMDK which is composed of a single extent with fixed size and preallocated
-        /// </summary>
-        monolithicFlat,
-    }
-    /// <summary>
     /// Entry of an NTFS attribute list, describing where one attribute of a file lives.
     /// </summary>
     class ATTRIB_LIST_ENTRY
