@@ -6,7 +6,7 @@ using TORTEZA.SysMessagingItems;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 using TORTEZA.Globals;
 
 

@@ -28,9 +28,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         /// Builds a new grid every call, so the column count check always finds zero and the
         /// columns are always added.
         /// </summary>
-        internal GalneVan.Tools.SysDataGridView.ao AddColumnsToAttachmentViewTabDataGrid()
+        internal GalneVan.Tools.SysDataGridView.SysDataGridView AddColumnsToAttachmentViewTabDataGrid()
         {
-            GalneVan.Tools.SysDataGridView.ao objForDataGridViewColumn = new GalneVan.Tools.SysDataGridView.ao();
+            GalneVan.Tools.SysDataGridView.SysDataGridView objForDataGridViewColumn = new GalneVan.Tools.SysDataGridView.SysDataGridView();
             
             try
             {

@@ -29,7 +29,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ContactsViewUserControl));
             this.tableLayoutPanel_Main = new System.Windows.Forms.TableLayoutPanel();
-            this.sysDataGridViewContacts = new GalneVan.Tools.SysDataGridView.CDataGridView();
+            this.sysDataGridViewContacts = new GalneVan.Tools.SysDataGridView.SysDataGridView();
             this.panel_Section = new System.Windows.Forms.Panel();
             this.label_SectionName = new System.Windows.Forms.Label();
             this.pictureBox_SectionIcon = new System.Windows.Forms.PictureBox();
@@ -152,6 +152,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         private System.Windows.Forms.Panel panel_Section;
         private System.Windows.Forms.PictureBox pictureBox_SectionIcon;
         private System.Windows.Forms.Label label_SectionName;
-        private Tools.SysDataGridView.CDataGridView sysDataGridViewContacts;
+        private Tools.SysDataGridView.SysDataGridView sysDataGridViewContacts;
     }
 }

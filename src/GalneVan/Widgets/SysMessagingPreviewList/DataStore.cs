@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using GalneVan.Tools;
-using GalneVan.Resources;
-using GalneVan.Constants;
 using TORTEZA.SysMessagingItems;
 using log4net;
-using GalneVan.Utilities;
 
 
 namespace GalneVan.Widgets.SysMessagingPreviewList

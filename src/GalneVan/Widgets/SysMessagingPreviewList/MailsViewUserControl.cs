@@ -17,7 +17,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         private Panel panel_Section;
         private PictureBox pictureBox_SectionIcon;
         private Label label_SectionName;
-        private SysGridView sysDataGridViewMails;
+        private SysDataGridView sysDataGridViewMails;
         #endregion
 
         #region Members
@@ -114,7 +114,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             this.panel_Section = new Panel();
             this.label_SectionName = new Label();
             this.pictureBox_SectionIcon = new PictureBox();
-            this.sysDataGridViewMails = new SysGridView();
+            this.sysDataGridViewMails = new SysDataGridView();
             this.tableLayoutPanel_Main.SuspendLayout();
             this.panel_Section.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_SectionIcon)).BeginInit();

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using log4net;
 
 using TORTEZA;
-using TORTEZA.Common;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools;
-using GalneVan.Widgets.SysPreviewControls;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList
 {

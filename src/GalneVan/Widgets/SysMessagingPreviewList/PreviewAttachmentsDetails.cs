@@ -1,6 +1,6 @@
 using GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter;
 using GalneVan.Widgets.SysMessagingPreviewList.TabPages;
-using GalneVan.Widgets.SysMessagingPreviewList.Common;
+using static GalneVan.Widgets.SysMessagingPreviewList.Common;
 
 
 namespace GalneVan.Widgets.SysMessagingPreviewList

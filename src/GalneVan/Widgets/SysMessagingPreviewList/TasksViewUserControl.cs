@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using GalneVan.Tools.AlvaVan;
 using GalneVan.Tools.SysDataGridView;
-using GalneVan.Tools.SysFilters;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList
 {

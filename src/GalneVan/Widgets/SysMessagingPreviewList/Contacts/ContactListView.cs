@@ -9,9 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using TORTEZA.SysMessagingItems;
-using GalneVan.Widgets.SysListView;
-using GalneVan.Widgets.SysPreviewControls.Contact;
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 using GalneVan.Tools.SysDataGridView;
 
 
@@ -1211,7 +1209,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
 
         private IContainer components;
         private TableLayoutPanel tblListBase;
-        private SysGridView sysDataGridContactView;
+        private SysDataGridView sysDataGridContactView;
         private ImageList AttachmentImageList;
 
         /// <summary>
@@ -1233,7 +1231,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ContactListView));
             this.tblListBase = new TableLayoutPanel();
-            this.sysDataGridContactView = new SysGridView();
+            this.sysDataGridContactView = new SysDataGridView();
             this.AttachmentImageList = new ImageList(this.components);
             this.tblListBase.SuspendLayout();
             ((ISupportInitialize)(this.sysDataGridContactView)).BeginInit();

@@ -1,5 +1,4 @@
 using System;
-using SelriVel.Database;
 using TORTEZA.SysMessagingItems;
 using System.Data;
 using System.Windows.Forms;

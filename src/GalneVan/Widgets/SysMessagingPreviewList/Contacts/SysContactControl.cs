@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using TORTEZA.SysMessagingItems;
 using System.Runtime.Serialization.Formatters.Binary;
 using GalneVan.Tools.AlvaVan;
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
 {

@@ -10,9 +10,8 @@ using GalneVan.Widgets.SysMessagingPreviewList.TabPages;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter;
 using GalneVan.Widgets.SysMessagingPreviewList.TabPages.View;
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 using GalneVan.Tools.AlvaVan;
-using SharedLib;
 using GalneVan.Widgets.SysMessagingPreviewList;
 using System.ComponentModel;
 

@@ -10,7 +10,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
     using System.Xml.Serialization;
 
     using GalneVan.Tools.SysDataGridView;
-    using GalneVan.Tools.SysDataSet;
     using GalneVan.Tools.AlvaVan;
 
     using System.Runtime.CompilerServices;

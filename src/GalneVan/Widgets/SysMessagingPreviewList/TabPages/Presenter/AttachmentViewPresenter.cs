@@ -5,11 +5,7 @@ using GalneVan.Tools.SysDataGridView;
 using System.Windows.Forms;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.MailExaminerCommon;
-using TORTEZA.DataAccess;
-using LogManager;
 using System.Data.SqlClient;
-using TORTEZA.ViewDetails;
-using MessagingHelper;
 using System.IO;
 using System.Xml;
 using System.Reflection;
@@ -58,7 +54,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
         internal override object InitViewDetails(object p_objectToView)
         {
             Common objCommon = null;
-            SmartDataGridView sysDGV = null;
+            SysDataGridView sysDGV = null;
             ArrayList alAttachments = null;
             try
             {
@@ -95,7 +91,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
         /// <param name="ItemObj"></param>
         /// <param name="sysDGV"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private SmartDataGridView insertRows(object ItemObj, ref SmartDataGridView sysDGV)
+        private SysDataGridView insertRows(object ItemObj, ref SysDataGridView sysDGV)
         {
             string MethodName = "insertRows";            
             string FileName = null;
@@ -178,18 +174,18 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                             // Rows[index] refers to the row just added only while the grid starts
                             // empty and every earlier pass added exactly one row.
                             sysDGV.Rows.Add();
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = arrIconData;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = FileName;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = Subject;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = Extension;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = arrIconData;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = FileName;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = Subject;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = Extension;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
                             // Size is shown in whole KB by integer division, with anything under 1
                             // KB shown as 1. For example, 1500 bytes shows 1 and 5000 bytes shows
                             // 4.
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (Filesize / 1024) == 0 ? 1 : Filesize / 1024;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
-                            sysDGV.Rows[index].Cells[(int)MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (Filesize / 1024) == 0 ? 1 : Filesize / 1024;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
+                            sysDGV.Rows[index].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
                             objAttachment = null;
                         }
                         catch (Exception ex)

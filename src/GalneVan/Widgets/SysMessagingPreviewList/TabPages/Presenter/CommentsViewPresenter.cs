@@ -4,7 +4,6 @@ using System;
 
 #endregion
 
-using GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter.Interface;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 {

@@ -3,11 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using TORTEZA.SysMessagingItems;
-using TORTEZA.EssentialSystemHandler;
-using TORTEZA.FileHandler;
-using TORTEZA.Log;
-using GalneVan.Widgets.TabStrip.Items;
-using GalneVan.Widgets.CustomPropertyGrid;
 
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter

@@ -1,6 +1,6 @@
 using System;
 
-using GalneVan.Widgets.SysMessagingPreviewList.Common;
+using static GalneVan.Widgets.SysMessagingPreviewList.Common;
 
 using TORTEZA;
 

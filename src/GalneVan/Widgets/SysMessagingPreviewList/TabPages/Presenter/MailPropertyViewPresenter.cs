@@ -5,7 +5,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
     using System.Collections.Generic;
     using System.Drawing;
 
-    using MailExaminerCommon;
 
     /// <summary>
     /// Property View Presenter

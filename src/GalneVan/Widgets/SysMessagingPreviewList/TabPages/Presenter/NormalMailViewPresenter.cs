@@ -3,14 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GalneVan.SysPreviewControls;
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Widgets.SysMessagingPreviewList.TabPages.View;
 using System.IO;
-using GalneVan.SQLite.DataAccessObject.Business;
-using GalneVan.SQLite.Model.DTO;
-using SelriVel.UI.MailPreview.MailControl;
+using static CoreDataTree.UI.MailPreview.MailControl;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 {

@@ -2,7 +2,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 {
     using System;
 
-    using MailExaminerCommon;
 
     /// <summary>
     /// Property View Presenter

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
-using SelriVel.UI.MailPreview;
+using CoreDataTree.UI.MailPreview;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 {

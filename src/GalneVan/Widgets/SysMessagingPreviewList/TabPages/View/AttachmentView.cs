@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
-using GalneVan.Widgets.SysMessagingPreviewList.TabPages.Model;
-using GalneVan.Controls;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysDataGridView;
 using System.Diagnostics;
-using MessageClass;
+using static GalneVan.Widgets.SysMessagingPreviewList.MessageClass;
 using System.Drawing;
 using System.ComponentModel;
 using MailExaminer;
@@ -25,7 +23,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 
         private string CLASS_NAME = "AttachmentView";
         internal delegate void OnLoadAttachPreview(object p_itemID);
-        private GalneVan.Tools.SysDataGridView.ao m_objAttachGridView = null;
+        private GalneVan.Tools.SysDataGridView.SysDataGridView m_objAttachGridView = null;
         internal GalneVan.Tools.NonFlickerSplitContainer m_nonFlickerSplitContainer;
         private NormalAttachmentView NormalAttachmentViewObj;
         private System.ComponentModel.IContainer components;
@@ -182,7 +180,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                     // The grid object comes from the caller and is re-parented into Panel1. Its
                     // columns must include the icon and name columns, or the indexers throw and
                     // the load is only logged.
-                    m_objAttachGridView = (GalneVan.Tools.SysDataGridView.ao)p_viewDetails;
+                    m_objAttachGridView = (GalneVan.Tools.SysDataGridView.SysDataGridView)p_viewDetails;
                     m_objAttachGridView.Dock = DockStyle.Fill;
                     m_objAttachGridView.BorderStyle = BorderStyle.None;
                     // The icon column is fixed at 15 pixels. The name column fills the rest of the

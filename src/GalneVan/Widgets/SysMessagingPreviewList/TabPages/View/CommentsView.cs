@@ -38,7 +38,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 
             catch (System.Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "Constructor", ex);
+                MainUserControl.LogError(CLASS_NAME, "Constructor", ex);
             }
         }
         #endregion
@@ -52,7 +52,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "createPresenter", ex);
+                MainUserControl.LogError(CLASS_NAME, "createPresenter", ex);
             }
         }
         /// <summary>
@@ -85,7 +85,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "LoadViewDetails", ex);
+                MainUserControl.LogError(CLASS_NAME, "LoadViewDetails", ex);
             }
             finally
             {
@@ -114,7 +114,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "ResetControl", ex);
+                MainUserControl.LogError(CLASS_NAME, "ResetControl", ex);
             }
         }
 
@@ -138,7 +138,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "RegisterEvents_Presenter", ex);
+                MainUserControl.LogError(CLASS_NAME, "RegisterEvents_Presenter", ex);
             }
         }
         internal override void OnLanguageChanged()
@@ -153,7 +153,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "OnLanguageChanged", ex);
+                MainUserControl.LogError(CLASS_NAME, "OnLanguageChanged", ex);
             }
             finally
             {
@@ -174,7 +174,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "CommentsView_OnGetComments", ex);
+                MainUserControl.LogError(CLASS_NAME, "CommentsView_OnGetComments", ex);
             }
             return null;
         }
@@ -187,7 +187,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                 // is not treated as empty and is submitted.
                 if (string.IsNullOrEmpty(m_richTextBoxComments.Text))
                 {
-                    PrinoVex.Gadgets.Util.ShowAlert(GalneVan.Core.Converged.MessageClass.CompanyName, GalneVan.Core.Converged.MessageClass.ProductName, ResourceFetcher.UTIL_MSG.UTIL_MSG_PLEASE_ADD_COMMENTS, PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.Error);
+                    GalneVan.Tools.SysUtil.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, ResourceFetcher.UTIL_MSG.UTIL_MSG_PLEASE_ADD_COMMENTS, GalneVan.Tools.Choice.OK, GalneVan.Tools.IconType.ERROR);
                     return;
                 }
                 // With no subscriber the click does nothing after validation.
@@ -198,7 +198,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "btnSubmit_Click", ex);
+                MainUserControl.LogError(CLASS_NAME, "btnSubmit_Click", ex);
             }
         }
 

@@ -27,7 +27,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 
             catch (System.Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "Constructor", ex);
+                MainUserControl.LogError(CLASS_NAME, "Constructor", ex);
             }
         }
 
@@ -39,7 +39,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "createPresenter", ex);
+                MainUserControl.LogError(CLASS_NAME, "createPresenter", ex);
             }
         }
         /// <summary>
@@ -66,7 +66,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "LoadViewDetails", ex);
+                MainUserControl.LogError(CLASS_NAME, "LoadViewDetails", ex);
             }
             finally
             {
@@ -87,7 +87,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             }
             catch (Exception ex)
             {
-                Widgets.MainUserControl.LogError(CLASS_NAME, "ResetControl", ex);
+                MainUserControl.LogError(CLASS_NAME, "ResetControl", ex);
             }
         }
         protected override void Dispose(bool disposing)

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using TORTEZA.SysMessagingItems;
 using System.IO;
-using MessageClass;
+using static GalneVan.Widgets.SysMessagingPreviewList.MessageClass;
 using MailExaminer.UserControls;
 using DSOFramer;
 using System.Drawing;

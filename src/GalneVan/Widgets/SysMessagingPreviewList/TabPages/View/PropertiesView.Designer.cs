@@ -1,5 +1,4 @@
 using System;
-using MessagingHelper;
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 {
     internal class PropertiesView : ViewUserControl

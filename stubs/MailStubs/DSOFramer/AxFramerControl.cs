@@ -1,0 +1,44 @@
+// Plain stand-in for the DSOFramer Office viewer ActiveX (AxDSOFramer.AxFramerControl and
+// DSOFramer.dsoActivationPolicy). The real control hosts Word, Excel or PowerPoint, a host program
+// that is not rebuilt here: this one only keeps the settings it is given and shows the name of the
+// document it is asked to open, so the preview code runs.
+using System.IO;
+using System.Windows.Forms;
+
+namespace DSOFramer
+{
+    public enum dsoActivationPolicy
+    {
+        dsoDefaultBehavior = 0,
+        dsoKeepUIActiveOnAppDeactive = 1,
+        dsoCompCloseOnAppDeactive = 2,
+        dsoIPDeactivateOnCompChange = 4,
+    }
+}
+
+namespace AxDSOFramer
+{
+    public class AxFramerControl : Label
+    {
+        public bool Menubar { get; set; }
+
+        public bool MenuAccelerators { get; set; }
+
+        public bool Toolbars { get; set; }
+
+        public bool Titlebar { get; set; }
+
+        public DSOFramer.dsoActivationPolicy ActivationPolicy { get; set; }
+
+        /// <summary>
+        /// The document last opened.
+        /// </summary>
+        public string DocumentPath { get; private set; }
+
+        public void Open(object p_document)
+        {
+            DocumentPath = System.Convert.ToString(p_document);
+            Text = Path.GetFileName(DocumentPath);
+        }
+    }
+}
