@@ -6,7 +6,6 @@ namespace GalneVan.Tools.SysButton
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Drawing.Imaging;
-    using PrinoVex.VMwareRecovery.Classes;
 
     #endregion
 
