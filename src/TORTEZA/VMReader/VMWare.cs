@@ -14,6 +14,14 @@ namespace TORTEZA.VMReader
         monoithicSparse         = 4
     } ;
 
+    /// <summary>
+    /// MBR partition type bytes of the file systems the reader handles.
+    /// </summary>
+    enum DriveType : byte
+    {
+        NTFS = 7
+    };
+
     enum ExtentType
     {
         FLAT,
