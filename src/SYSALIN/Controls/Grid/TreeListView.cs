@@ -1,0 +1,11 @@
+// Stand-in for the missing tree-list grid control (it is not in the tree): only the names that the
+// grid's interfaces and delegates here refer to, so that they compile. Nothing uses them.
+namespace SYSALIN.Controls.Grid
+{
+    /// <summary>
+    /// The tree-list grid control.
+    /// </summary>
+    public class TreeListView
+    {
+    }
+}
