@@ -64,13 +64,13 @@ namespace TORTEZA.SysMessagingItems
         /// <summary>
         /// Id of the item the attachment belongs to.
         /// </summary>
-        public MailID m_objItemID;
+        public ItemID m_objItemID;
 
         public string m_strAttachmentID;
 
         public AttachmentID(string p_strReaderID, string p_strMailboxID, string p_strFolderID, string p_strItemID, string p_strAttachmentID)
         {
-            m_objItemID = new MailID(new FolderID(new MailboxID(p_strReaderID, p_strMailboxID), p_strFolderID), p_strItemID);
+            m_objItemID = new ItemID(new FolderID(new MailboxID(p_strReaderID, p_strMailboxID), p_strFolderID), p_strItemID);
             m_strAttachmentID = p_strAttachmentID;
         }
     }

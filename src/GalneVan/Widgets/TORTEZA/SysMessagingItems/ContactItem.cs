@@ -49,27 +49,4 @@ namespace TORTEZA.SysMessagingItems
         public DateTime CreationTime { get; set; }
         public DateTime ReceivedTime { get; set; }
     }
-
-    /// <summary>
-    /// Identifies a contact within a folder.
-    /// </summary>
-    public class ContactID
-    {
-        public FolderID m_objFolderID;
-        public string m_strContactID;
-
-        public ContactID(FolderID p_objFolderID, string p_strContactID)
-        {
-            m_objFolderID = p_objFolderID;
-            m_strContactID = p_strContactID;
-        }
-
-        /// <summary>
-        /// The folder's unique id and the contact id joined by an underscore.
-        /// </summary>
-        public string GetUniqueID()
-        {
-            return m_objFolderID.GetUniqueFolderID() + "_" + m_strContactID;
-        }
-    }
 }

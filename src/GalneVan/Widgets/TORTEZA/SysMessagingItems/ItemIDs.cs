@@ -41,12 +41,12 @@ namespace TORTEZA.SysMessagingItems
     /// <summary>
     /// Identifies an item (a mail) within a folder.
     /// </summary>
-    public class MailID
+    public class ItemID
     {
         public FolderID m_objFolderID;
         public string m_strItemID;
 
-        public MailID(FolderID p_objFolderID, string p_strItemID)
+        public ItemID(FolderID p_objFolderID, string p_strItemID)
         {
             m_objFolderID = p_objFolderID;
             m_strItemID = p_strItemID;
@@ -59,6 +59,17 @@ namespace TORTEZA.SysMessagingItems
         public string GetUniqueID()
         {
             return m_objFolderID.GetUniqueFolderID() + "_" + m_strItemID;
+        }
+    }
+
+    /// <summary>
+    /// Identifies a contact within a folder.
+    /// </summary>
+    public class ContactID : ItemID
+    {
+        public ContactID(FolderID p_objFolderID, string p_strItemID)
+            : base(p_objFolderID, p_strItemID)
+        {
         }
     }
 }

@@ -12,7 +12,7 @@ namespace TORTEZA.SysMessagingItems
         /// <summary>
         /// Identifies the mail in its store; preview controls compare mails by its unique id.
         /// </summary>
-        public MailID m_objMail_ID;
+        public ItemID m_objMail_ID;
 
         /// <summary>
         /// Path of the mail's .eml file. Its file name also names the .eml and .mht files the
