@@ -8,7 +8,6 @@ using GalneVan.Tools;
 using GalneVan.Tools.SysTreeView;
 using TORTEZA.VMwareCommon;
 using TORTEZA.SysDiskItems;
-using TORTEZA.SysMailStoreItems;
 using System.Collections;
 using PrinoVex.VMwareRecovery.Classes;
 using PrinoVex.VMwareRecovery.View;

@@ -134,11 +134,12 @@ namespace VMwareRecovery.Presenter
                 {
                     if (m_objFindParams.m_bSearchVM)
                     {
-                        if (m_objVMProgView.IsDisposed)
+                        // A search that ended while the find dialog was open has already closed
+                        // its view, so it is shown only while the search runs.
+                        if (!m_objVMProgView.IsDisposed)
                         {
-                            initSearchVMProgView();
+                            m_objVMProgView.ShowDialog();
                         }
-                        m_objVMProgView.ShowDialog();
                     }
                     // Blocks until the search thread, the stop button, or the single-folder choice
                     // sets the event. The queue is read only after that.

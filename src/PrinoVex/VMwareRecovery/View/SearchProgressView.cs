@@ -11,7 +11,6 @@ namespace PrinoVex.VMwareRecovery.View
     using global::GalneVan.Tools.SysTreeView;
     using global::GalneVan.Tools.SysButton;
     using global::GalneVan.Tools.SysPictureBox;
-    using global::GalneVan.Tools.FileBrowser;
     #endregion
     /// <summary>
     /// Class will display the view for performing search on file.
