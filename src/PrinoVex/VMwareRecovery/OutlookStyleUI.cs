@@ -789,9 +789,9 @@ namespace PrinoVex.VMwareRecovery
         {
             try
             {
-                // CodeBase is a URI, so the directory is taken from that URI string and turned
-                // back into a local path through Uri.LocalPath below.
-                string BaseDirForExeFile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+                // CodeBase is a URI, so it is turned into a local path through Uri.LocalPath
+                // before the directory is taken.
+                string BaseDirForExeFile = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
                 string Previewsfolder = System.IO.Path.Combine(BaseDirForExeFile, "Previews");
 
                 Uri localPath = new Uri(Previewsfolder);
@@ -1173,7 +1173,9 @@ namespace PrinoVex.VMwareRecovery
                 string strHelpFile = PrinoVex.UIFramework.Settings.GetSettingValue("HelpFile");
                 string strHelpFileFullPath = Path.Combine(strBaseDir, strHelpFile);
 
-                Process.Start(strHelpFileFullPath);
+                // The help page opens in the same browser as Buy, since Mono does not hand a
+                // document to the desktop's viewer.
+                Process.Start("IExplore.exe", "\"" + strHelpFileFullPath + "\"");
             }
             catch (Exception)
             {

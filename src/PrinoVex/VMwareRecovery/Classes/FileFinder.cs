@@ -171,9 +171,10 @@ namespace PrinoVex.VMwareRecovery.Classes
             {
                 foreach (DirectoryInfo dirInfo in p_arrDirInfo)
                 {
+                    if ((dirInfo.Attributes & FileAttributes.ReparsePoint) != 0) continue;
                     try
                     {
-                        arrFiles = dirInfo.GetFiles(p_strExtension);
+                        arrFiles = Array.FindAll(dirInfo.GetFiles(), f => f.Name.EndsWith(p_strExtension.TrimStart('*'), StringComparison.OrdinalIgnoreCase));
                     }
                     catch (Exception)
                     {

@@ -517,7 +517,7 @@ namespace PrinoVex.VMwareRecovery.Classes
             try
             {
                 System.IO.DirectoryInfo dirInfo = new System.IO.DirectoryInfo(p_VMFolderPath);
-                FileInfo[] FilesVMX = dirInfo.GetFiles("*.vmx");
+                FileInfo[] FilesVMX = Array.FindAll(dirInfo.GetFiles(), f => f.Name.EndsWith(".vmx", StringComparison.OrdinalIgnoreCase));
                 if (null != FilesVMX && FilesVMX.Length > 0)
                 {
                     FileInfo fileVMXInfo = FilesVMX[0];
@@ -621,7 +621,7 @@ namespace PrinoVex.VMwareRecovery.Classes
             try
             {
                 dirInfo = new System.IO.DirectoryInfo(p_FolderPath);
-                Files = dirInfo.GetFiles("*" + p_FileExtension);
+                Files = Array.FindAll(dirInfo.GetFiles(), f => f.Name.EndsWith(p_FileExtension, StringComparison.OrdinalIgnoreCase));
                 if (null != Files && Files.Length > 0)
                 {
                     bExists = true;
