@@ -32,6 +32,8 @@ namespace TORTEZA.MessagingHelper
                         {
                             continue;
                         }
+                        // The mail's values take the place of those a new message starts with.
+                        message.Headers.RemoveAll(header.Key);
                         foreach (object value in header.Value)
                         {
                             if (null != value)

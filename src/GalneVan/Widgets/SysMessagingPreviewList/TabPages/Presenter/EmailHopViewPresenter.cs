@@ -84,15 +84,14 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                 listCount = p_IPList.Count;
                 if (listCount != 0)
                 {
-                    // Two or more entries make listCount - 1 hops; one entry makes a single hop
-                    // whose destination is the domain name.
+                    // Each entry makes one hop; the last hop's destination is the domain name.
                     if (listCount != 1)
                     {
                         emailHopDetails = new System.Collections.ArrayList();
-                        // Walks from the last entry down to index 1, pairing entry i as source
+                        // Walks from the last entry down to index 0, pairing entry i as source
                         // with entry i - 1 as destination, so the hops come out last-to-first.
-                        // Example: 3 entries give hops 2->1 and 1->0.
-                        for (int i = listCount - 1; i > 0; i--)
+                        // Example: 3 entries give hops 2->1, 1->0 and 0->domain name.
+                        for (int i = listCount - 1; i >= 0; i--)
                         {
                             try
                             {
@@ -105,9 +104,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                                 tempIp = string.Empty;
                                 spliter = null;
                                 time = string.Empty;
-                                tempIp = p_IPList[i - 1].ToString();
+                                tempIp = p_IPList[Math.Max(i - 1, 0)].ToString();
                                 spliter = tempIp.Split(new string[] { "__" }, StringSplitOptions.RemoveEmptyEntries);
-                                destinationIP = spliter[0];
+                                destinationIP = i > 0 ? spliter[0] : string.Empty;
                                 // The time shown for a hop is the destination entry's time.
                                 if (spliter.Length > 1)
                                 {

@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using GalneVan.Widgets.SysMessagingPreviewList.TabControls;
+using GalneVan.Widgets.SysMessagingPreviewList.TabPages.View;
+using TORTEZA.SysMessagingItems;
+
+namespace Widgets.Tests
+{
+    /// <summary>
+    /// Items as a host fills them, and the steps a preview tab takes to show one.
+    /// </summary>
+    internal static class Sample
+    {
+        internal static readonly string Folder = Path.Combine(Path.GetTempPath(), "Widgets.Tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly FolderID Inbox = new FolderID(new MailboxID("R1", "M1"), "Inbox");
+        internal static readonly byte[] NotesBytes = Encoding.ASCII.GetBytes("Sales rose by 4 percent.");
+
+        static Sample()
+        {
+            // The preview folder is emptied on every attachment preview: the tests' own.
+            SysPreviewTabControl.PreviewFolderPath = Path.Combine(Folder, "Preview");
+            SysPreviewTabControl.AppDestinationPath = Path.Combine(Folder, "Output");
+            Directory.CreateDirectory(SysPreviewTabControl.PreviewFolderPath);
+        }
+
+        internal static Attachment Attachment(string p_itemID)
+        {
+            return new Attachment
+            {
+                Attachment_ID = new AttachmentID("R1", "M1", "Inbox", p_itemID, "0"),
+                FileName = "notes.txt",
+                Extension = ".txt",
+                AsArray = NotesBytes,
+                FileSize = NotesBytes.Length,
+                CreationTime = new DateTime(2024, 5, 14),
+            };
+        }
+
+        /// <summary>
+        /// A mail that came over three relays, newest Received header first, with its .eml file.
+        /// </summary>
+        internal static Mail Mail()
+        {
+            Mail mail = new Mail
+            {
+                m_objMail_ID = new ItemID(Inbox, "1"),
+                m_strEMLFilePath = Path.Combine(Folder, "report.eml"),
+                m_dictInternetHeaderProps = new Dictionary<string, ArrayList>
+                {
+                    { "Received", new ArrayList {
+                        "from mx.example.net (mx.example.net [192.0.2.30]) by example.org with ESMTP id C3; Tue, 14 May 2024 10:00:09 +0000",
+                        "from relay.example.net (relay.example.net [192.0.2.20]) by mx.example.net with ESMTP id B2; Tue, 14 May 2024 10:00:05 +0000",
+                        "from client.example.com (client.example.com [192.0.2.10]) by relay.example.net with ESMTP id A1; Tue, 14 May 2024 10:00:01 +0000" } },
+                    { "Subject", new ArrayList { "Quarterly report" } },
+                },
+                MessageClass = "IPM.Note",
+                Subject = "Quarterly report",
+                SenderName = "Ann Sender",
+                SenderEmailAddress = "ann@example.com",
+                To = "bob@example.org",
+                CC = "carol@example.org",
+                SentOn = new DateTime(2024, 5, 14, 10, 0, 0),
+                InternetMessageID = "report-1@example.com",
+                MD5 = "75322DA4AA4E2F3674CE0194956F8A3E",
+                HTMLBody = "<html><body><p>The <b>report</b> is attached.</p></body></html>",
+                RTFBody = @"{\rtf1\ansi The report is attached.\par}",
+                Size = 1347,
+                Attachments = new ArrayList(),
+            };
+            mail.Attachments.Add(Attachment("1"));
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(mail.m_strEMLFilePath, "Subject: Quarterly report\r\n\r\nThe report is attached.\r\n");
+            return mail;
+        }
+
+        internal static ContactItem Contact()
+        {
+            return new ContactItem
+            {
+                Contact_ID = new ContactID(Inbox, "C1"),
+                MessageClass = "IPM.Contact",
+                FirstName = "Ann",
+                LastName = "Sender",
+                FullName = "Ann Sender",
+                CompanyName = "Example Ltd",
+                Email1Address = "ann@example.com",
+                MobileTelephoneNumber = "+1 555 0101",
+                Attachments = new ArrayList { Attachment("C1") },
+            };
+        }
+
+        /// <summary>
+        /// What a tab does for an item: its presenter makes the details (on a worker thread in
+        /// the tab control), then the view shows them.
+        /// </summary>
+        internal static bool Show(ViewUserControl p_view, object p_item)
+        {
+            return p_view.LoadViewDetails(p_view.ObjViewPresenter.InitViewDetails(p_item));
+        }
+
+        /// <summary>
+        /// The texts of the control and every control in it.
+        /// </summary>
+        internal static string Text(Control p_control)
+        {
+            return p_control.Text + "\n" + string.Join("\n", p_control.Controls.Cast<Control>().Select(Text));
+        }
+
+        internal static T Find<T>(Control p_control) where T : Control
+        {
+            return p_control as T ?? p_control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => null != found);
+        }
+
+        /// <summary>
+        /// The values a properties view's grid shows.
+        /// </summary>
+        internal static string[] Properties(PropertiesView p_view)
+        {
+            ICustomTypeDescriptor shown = (ICustomTypeDescriptor)Find<PropertyGrid>(p_view).SelectedObject;
+            return shown.GetProperties(new Attribute[0]).Cast<PropertyDescriptor>().Select(property => Convert.ToString(property.GetValue(shown))).ToArray();
+        }
+
+        /// <summary>
+        /// The cell values of a grid, row by row, each row's cells joined by "|".
+        /// </summary>
+        internal static string[] Rows(DataGridView p_grid)
+        {
+            return p_grid.Rows.Cast<DataGridViewRow>().Select(row => string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(cell => Convert.ToString(cell.Value)))).ToArray();
+        }
+    }
+}
