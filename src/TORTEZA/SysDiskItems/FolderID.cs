@@ -44,9 +44,15 @@ namespace TORTEZA.SysDiskItems
 		/// </summary>
 		public FolderID(DriveID p_objParentID , string p_FileIndexOrID)
 		{
-			// The given parent is stored as is, and a null value is accepted.
+			// The given parent is stored as is, and a null value is accepted. As in SysFileID, the
+			// reader and drive ids are copied from it.
 			m_objParentID = p_objParentID;
 			m_FolderIndexOrID = p_FileIndexOrID;
+			if (null != p_objParentID)
+			{
+				m_ReaderID = p_objParentID.m_ReaderID;
+				m_DriveIndexOrID = p_objParentID.m_DriveIndexOrID;
+			}
 		}
 
 		/// <summary>

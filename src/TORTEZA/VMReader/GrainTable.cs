@@ -29,6 +29,12 @@ namespace TORTEZA.VMReader
         internal long m_lGDOffset;
         internal int m_iGrainSize;
         /// <summary>
+        /// First grain table entry of each extent, and the disk offset at which each extent
+        /// starts.
+        /// </summary>
+        internal GrainTableEntry[] m_arrFirstGrainEntries;
+        internal long[] m_arrExtentStarts;
+        /// <summary>
         /// Created once and shared by every GrainStream.
         /// </summary>
         internal static ExceptionLogger m_objLogFile = new ExceptionLogger(string.Empty);
@@ -43,6 +49,42 @@ namespace TORTEZA.VMReader
             init(infoParams);
             m_lGDOffset = (long)infoParams.m_SparseHeader.rgdOffset.SectToBytes;
             m_iGrainSize = (int)infoParams.m_SparseHeader.grainSize.SectToBytes;
+            initFirstGrainEntries();
+        }
+
+        /// <summary>
+        /// Reads the first grain table entry of every extent. Each -sNNN extent of a split sparse
+        /// disk has its own header, so its grain size and grain directory come from there.
+        /// </summary>
+        private void initFirstGrainEntries()
+        {
+            try
+            {
+                m_arrFirstGrainEntries = new GrainTableEntry[m_ExtentStreams.Length];
+                for (int iCtr = 0; iCtr < m_ExtentStreams.Length; iCtr++)
+                {
+                    long lGDOffset = m_lGDOffset;
+                    if (VMDKType.twoGbMaxExtentSparse == m_VMDiskType)
+                    {
+                        lock (m_objStreamLocks[iCtr])
+                        {
+                            // grainSize sits at byte 20 and gdOffset at byte 56, both in sectors.
+                            m_ExtentStreams[iCtr].Position = 20;
+                            m_iGrainSize = (int)(m_ExtentBReaders[iCtr].ReadInt64() * 512);
+                            m_ExtentStreams[iCtr].Position = 56;
+                            lGDOffset = m_ExtentBReaders[iCtr].ReadInt64() * 512;
+                        }
+                    }
+                    GrainTableEntry GDEntry = readGTEntry(iCtr, lGDOffset);
+                    m_arrFirstGrainEntries[iCtr] = readGTEntry(iCtr, (long)GDEntry.valueAtEntry.SectToBytes);
+                }
+                m_FirstGrainEntry = m_arrFirstGrainEntries[0];
+                m_bfirstGEntryInit = true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.LogError("GrainStream", "initFirstGrainEntries", ex);
+            }
         }
         #region getBuffer()
         /// <summary>
@@ -53,25 +95,26 @@ namespace TORTEZA.VMReader
         /// <param name="p_iSize"></param>
         /// <param name="p_byteArrBuffer"></param>
         /// <returns></returns>
-        internal bool getBuffer(long p_lFileOffset,int p_iSize,int StartOffset, ref byte[] p_byteArrBuffer)
+        internal bool getBuffer(long p_lFileOffset,int p_iSize,int StartOffset, ref byte[] p_byteArrBuffer, int p_iExtent = 0)
         {
             // Returns true only if the stream exists, holds the whole range and the read returned
             // at least one byte; a short read still counts as success.
             bool retVal = false;
             try
             {
-                // Only the monolithic sparse layout is handled; any other disk type returns false
-                // without reading.
+                // Only the sparse layouts are handled; any other disk type returns false without
+                // reading.
                 switch(m_VMDiskType)
                 {
                     case VMDKType.monoithicSparse:
-                        lock (m_objStreamLocks[0])
+                    case VMDKType.twoGbMaxExtentSparse:
+                        lock (m_objStreamLocks[p_iExtent])
                         {
                             //first check whether the stream is there and then check the length
-                            if (m_ExtentStreams[0] != null && m_ExtentStreams[0].Length >= p_lFileOffset + p_iSize)
+                            if (m_ExtentStreams[p_iExtent] != null && m_ExtentStreams[p_iExtent].Length >= p_lFileOffset + p_iSize)
                             {
-                                m_ExtentStreams[0].Position = p_lFileOffset;
-                                if (m_ExtentStreams[0].Read(p_byteArrBuffer, StartOffset, p_iSize) > 0)
+                                m_ExtentStreams[p_iExtent].Position = p_lFileOffset;
+                                if (m_ExtentStreams[p_iExtent].Read(p_byteArrBuffer, StartOffset, p_iSize) > 0)
                                     retVal = true;
                             }
                         }
@@ -117,6 +160,23 @@ namespace TORTEZA.VMReader
         }
 
         #endregion
+        #region getGTEntry()
+        /// <summary>
+        /// Finds the grain table entry for a disk offset: first the extent that holds the offset,
+        /// then the entry in that extent's own grain table. remainder is the offset inside the
+        /// grain.
+        /// </summary>
+        internal GrainTableEntry getGTEntry(long Offset, out int remainder)
+        {
+            int iExtentIndex = 0;
+            while (iExtentIndex + 1 < m_arrExtentStarts.Length && Offset >= m_arrExtentStarts[iExtentIndex + 1])
+            {
+                iExtentIndex++;
+            }
+            int gtEntryIndex = virtualOffToGrainPos(Offset - m_arrExtentStarts[iExtentIndex], out remainder);
+            return readGTEntry(iExtentIndex, m_arrFirstGrainEntries[iExtentIndex].EntryFileOffset + gtEntryIndex);
+        }
+        #endregion
         #region readGTEntry()
         /// <summary>
         /// Reads one 32-bit grain table entry at lGrainEntryOff in the given extent and records
@@ -157,6 +217,11 @@ namespace TORTEZA.VMReader
             ArrayList arrExtentFolderPaths;
             objVMHelper.ParseExtents(ref  infoParams.m_arrExtentInfo,out arrExtentFolderPaths);
             OpenExtents(infoParams.m_VMFolderPath, arrExtentFolderPaths);
+            m_arrExtentStarts = new long[arrExtentFolderPaths.Count];
+            for (int iCtr = 1; iCtr < m_arrExtentStarts.Length; iCtr++)
+            {
+                m_arrExtentStarts[iCtr] = m_arrExtentStarts[iCtr - 1] + (long)((VMExtent)arrExtentFolderPaths[iCtr - 1]).Size.SectToBytes;
+            }
         }
 
         /// <summary>
@@ -272,6 +337,7 @@ namespace TORTEZA.VMReader
                     switch (m_VMDiskType)
                     {
                         case VMDKType.monoithicSparse:
+                        case VMDKType.twoGbMaxExtentSparse:
                             //MonolithicSparse is a special case where the GTE is not
                             //found directly in GD, but at the start of the extent file
                             //hence this change
@@ -281,19 +347,20 @@ namespace TORTEZA.VMReader
                                 m_FirstGrainEntry = readGTEntry(iExtentIndex, (long)GDEntry.valueAtEntry.SectToBytes);
                                 m_bfirstGEntryInit = true;
                             }
-                            // The grain table is read as contiguous from its first entry, so the
-                            // entry offset is simply added to the cached entry's position.
-                            long lGrainEntryOff = (m_FirstGrainEntry.EntryFileOffset + gtEntryIndex);
+                            // The entry comes from the grain table of the extent that holds the
+                            // offset.
                             //first read the grain entry
-                            GrainTableEntry gEntry = readGTEntry(iExtentIndex, lGrainEntryOff);
+                            GrainTableEntry gEntry = getGTEntry(Offset, out remainder);
+                            iExtentIndex = gEntry.extentIndex;
                             //the actual offset of the grain is stored in the grain entry
                             long upperLimit = (long)gEntry.valueAtEntry.SectToBytes + m_iGrainSize;
                             //storing actual position for buffer read
                             long pFileOffset = (long)gEntry.valueAtEntry.SectToBytes + remainder;
-                            // If the request fits inside one grain it is read in a single call.
+                            // If the request fits inside one grain it is read in a single call. An
+                            // unallocated (0) or zeroed (1) grain reads as zeros.
                             if (upperLimit >= pFileOffset + Size)
                             {
-                                if (getBuffer(pFileOffset, Size, 0, ref p_byteArrBuf))
+                                if (gEntry.valueAtEntry.Sectors <= 1 || getBuffer(pFileOffset, Size, 0, ref p_byteArrBuf, iExtentIndex))
                                     bytesread = 1;
                             }
                             else
@@ -303,20 +370,21 @@ namespace TORTEZA.VMReader
                                 // here.
                                 int dataToRead = (int)(upperLimit - pFileOffset);
                                 int nextFlOffset = 0;
-                                if (getBuffer(pFileOffset, dataToRead, nextFlOffset, ref p_byteArrBuf))
+                                if (gEntry.valueAtEntry.Sectors <= 1 || getBuffer(pFileOffset, dataToRead, nextFlOffset, ref p_byteArrBuf, iExtentIndex))
                                 {
                                     //at the point of issue
                                     //to read the extent
                                     nextFlOffset = nextFlOffset + dataToRead;
 
-                                    // The following 4-byte entry gives the next grain, and the
-                                    // remaining 464 bytes are read from its start; a read spanning
-                                    // more than two grains is not covered.
-                                    GrainTableEntry gEntry1 = readGTEntry(iExtentIndex, gEntry.EntryFileOffset + 4);
-                                    //gEntry1.valueAtEntry.SectToBytes --> the data address
+                                    // The remaining 464 bytes are read from the following
+                                    // grains, each found through its own entry.
+                                    byte[] byteArrRest;
                                     int dataRemain = Size - dataToRead;
-                                    if (getBuffer((long)gEntry1.valueAtEntry.SectToBytes, dataRemain, nextFlOffset, ref p_byteArrBuf))
+                                    if (1 == read(Offset + dataToRead, dataRemain, out byteArrRest))
+                                    {
+                                        Array.Copy(byteArrRest, 0, p_byteArrBuf, nextFlOffset, dataRemain);
                                         bytesread = 1;
+                                    }
                                 }
                             }
                             break;

@@ -124,11 +124,11 @@ namespace TORTEZA.VMReader
                             //Find the GTE of the MFT File
                             long l = objNTFSDrive.m_lMFTClusterNo * objNTFSDrive.ClusterSize;
 
-                            // The MFT byte offset is relative to the partition, so the grain index
-                            // is added to the partition's grain table position, not to the first
-                            // entry of the disk.
-                            int iOffGrain = virtualOffToGrainPos(l, out remSize);
-                            m_fileStream.Position = objNTFSDrive.m_lPartGPos + iOffGrain;
+                            // The MFT byte offset is relative to the partition, so the partition
+                            // start is added before the grain entry is found from the disk's first
+                            // entry.
+                            int iOffGrain = virtualOffToGrainPos((long)partInfo.PartStartOff.SectToBytes + l, out remSize);
+                            m_fileStream.Position = m_FirstGrainEntry.EntryFileOffset + iOffGrain;
                             objNTFSDrive.m_MFTGTEntry = readGTEntry();
                             raiseDriveFoundEvent(objNTFSDrive);
                             // Add throws on a duplicate drive ID, and the catch below then logs it

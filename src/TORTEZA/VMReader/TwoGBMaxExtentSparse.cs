@@ -14,12 +14,14 @@ namespace TORTEZA.VMReader
         internal TwoGBMaxExtentSparse() : base() { }
 
         /// <summary>
-        /// infoParams is not used; only the disk type is set here.
+        /// Opens every -sNNN extent with its own header and grain tables.
         /// </summary>
         internal TwoGBMaxExtentSparse(DiskInfoParams infoParams)
             : base()
         {
             m_VMDiskType = VMDKType.twoGbMaxExtentSparse;
+            m_GrainStrm = new GrainStream(infoParams, m_VMDiskType);
+            init(infoParams);
         }
 
         /// <summary>
@@ -36,17 +38,14 @@ namespace TORTEZA.VMReader
                 byte[] byteArrData;
 
                 int startOffset = 0;
-                // The partition start in bytes is turned into a grain table entry offset plus the
-                // offset inside that grain.
-                int iOffset = virtualOffToGrainPos((long)partInfo.PartStartOff.SectToBytes, out startOffset);
-                VMDrive.m_lPartGPos = m_fileStream.Position = m_FirstGrainEntry.EntryFileOffset + iOffset;
+                // The partition start in bytes is turned into a grain table entry, in the extent
+                // that holds it, plus the offset inside that grain.
+                GrainTableEntry GTEntry = m_GrainStrm.getGTEntry((long)partInfo.PartStartOff.SectToBytes, out startOffset);
+                VMDrive.m_lPartGPos = GTEntry.EntryFileOffset;
                 VMDrive.m_iPartPosRem = startOffset;
 
-                VMDrive.m_lPartGPos = m_fileStream.Position;
-                GrainTableEntry GTEntry = readGTEntry();
-                // Only the 512-byte boot sector is read, from the grain's data address plus the
-                // offset inside the grain.
-                if (getBuffer((long)GTEntry.valueAtEntry.SectToBytes + startOffset, 512, out byteArrData))
+                // Only the 512-byte boot sector is read, through the grain tables.
+                if (1 == m_GrainStrm.read((long)partInfo.PartStartOff.SectToBytes, 512, out byteArrData))
                 {
 
                     MemoryStream objMStream = new MemoryStream(byteArrData);
@@ -74,12 +73,10 @@ namespace TORTEZA.VMReader
                             long np_StOffsetMFTClus = VMDrive.m_lMFTClusterNo * VMDrive.ClusterSize;
 
                             int startrem;
-                            int ioffset = virtualOffToGrainPos(np_StOffsetMFTClus, out startrem);
 
-                            // The MFT entry offset is added to the partition's grain entry
-                            // position, not to the start of the grain table.
-                            m_fileStream.Position = VMDrive.m_lPartGPos + ioffset;
-                            VMDrive.m_MFTGTEntry = readGTEntry();
+                            // The MFT offset is relative to the partition, so the partition start
+                            // is added before its grain entry is found.
+                            VMDrive.m_MFTGTEntry = m_GrainStrm.getGTEntry((long)partInfo.PartStartOff.SectToBytes + np_StOffsetMFTClus, out startrem);
 
                             raiseDriveFoundEvent(VMDrive);
                             // Drive ids are keys in a dictionary, so a second drive with the same

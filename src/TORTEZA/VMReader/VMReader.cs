@@ -272,7 +272,6 @@ namespace TORTEZA.VMReader
         {
             m_arrStartOffsets = new ArrayList();
             m_arrAllocClusters = new ArrayList();
-            m_objFileID = new SysFileID();
         }
         /// <summary>
         /// A file built this way reads its data through the given reader; the parameterless
@@ -283,7 +282,6 @@ namespace TORTEZA.VMReader
             m_arrStartOffsets = new ArrayList();
             m_arrAllocClusters = new ArrayList();
             m_VMReader = p_VMreader;
-            m_objFileID = new SysFileID();
         }
         /// <summary>
         /// Copies the metadata of another file but binds it to a different reader, so the same file
@@ -294,7 +292,6 @@ namespace TORTEZA.VMReader
             m_arrStartOffsets = new ArrayList();
             m_arrAllocClusters = new ArrayList();
             m_VMReader = p_VMreader;
-            m_objFileID = new SysFileID();
             m_Extension = p_objToCopy.Extension;
             m_bIsFolder = p_objToCopy.m_bIsFolder;
             Created = p_objToCopy.Created;

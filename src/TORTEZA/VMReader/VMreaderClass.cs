@@ -73,6 +73,9 @@ namespace TORTEZA.VMReader
                             case "monolithicFlat":
                                 objDrive = new MonolithicFlat(infoParams);
                                 break;
+                            case "twoGbMaxExtentSparse":
+                                objDrive = new TwoGBMaxExtentSparse(infoParams);
+                                break;
                             default:
                                 break;
                         }

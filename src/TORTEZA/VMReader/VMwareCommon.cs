@@ -208,6 +208,10 @@ namespace TORTEZA.VMReader
         internal int m_iPartPosRem;
         internal long m_lMFTClusterNo;
         /// <summary>
+        /// Bytes in one MFT record, decoded from the boot sector when the partition is read.
+        /// </summary>
+        internal int m_iMFTRecordSize;
+        /// <summary>
         /// The grain table entry that covers the MFT start, set by the sparse reader only.
         /// </summary>
         internal GrainTableEntry m_MFTGTEntry;
