@@ -182,22 +182,11 @@ namespace TORTEZA.VMReader
 
         /// <summary>
         /// Offset of the grain table entry for an offset (4 bytes per grain), and the offset
-        /// inside that grain.
+        /// inside that grain, as the grain stream of a sparse disk computes them.
         /// </summary>
         internal int virtualOffToGrainPos(long p_lOffset, out int p_iRemainder)
         {
-            int iEntryOff = -1;
-            p_iRemainder = 0;
-            try
-            {
-                iEntryOff = (int)((p_lOffset / m_iGrainSize) * 4);
-                p_iRemainder = (int)(p_lOffset % m_iGrainSize);
-            }
-            catch (Exception objException)
-            {
-                m_objLogFile.LogError("VMReaderManager", "virtualOffToGrainPos", objException);
-            }
-            return iEntryOff;
+            return m_GrainStrm.virtualOffToGrainPos(p_lOffset, out p_iRemainder);
         }
         #endregion
 
