@@ -68,9 +68,9 @@ public class ReaderTests
         return files;
     }
 
-    static byte[] Pattern(int length, int seed, int start = 0)
+    static byte[] Pattern(int length, int seed)
     {
-        return Enumerable.Range(start, length).Select(i => (byte)((i % 253) ^ seed)).ToArray();
+        return Enumerable.Range(0, length).Select(i => (byte)((i % 253) ^ seed)).ToArray();
     }
 
     [Theory, MemberData(nameof(Kinds))]
