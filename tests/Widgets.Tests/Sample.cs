@@ -5,10 +5,14 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using GalneVan.Widgets.SysMessagingPreviewList.TabControls;
 using GalneVan.Widgets.SysMessagingPreviewList.TabPages.View;
 using TORTEZA.SysMessagingItems;
+
+// The controls share one UI thread's worth of state under Mono: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Widgets.Tests
 {
@@ -105,6 +109,35 @@ namespace Widgets.Tests
         }
 
         /// <summary>
+        /// What a host does: shows the preview in a window and hands it the item, then waits
+        /// until the preview reports the first tab loaded.
+        /// </summary>
+        internal static void Host(SysPreviewTabControl p_preview, object p_item)
+        {
+            bool loaded = false;
+            p_preview.OnHideProcessing += itemType => loaded = true;
+            new Form { Controls = { p_preview } }.Show();
+            p_preview.SetObjectToView(p_item);
+            Pump(() => loaded);
+        }
+
+        internal static void Pump(Func<bool> p_done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(20); !p_done() && DateTime.Now < end; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// The names of the views on the tabs a preview shows, in order.
+        /// </summary>
+        internal static string[] Tabs(SysPreviewTabControl p_preview)
+        {
+            return p_preview.m_tabControl.TabPages.Cast<TabPage>().Select(page => page.Controls[0].Name).ToArray();
+        }
+
+        /// <summary>
         /// The texts of the control and every control in it.
         /// </summary>
         internal static string Text(Control p_control)
@@ -122,8 +155,9 @@ namespace Widgets.Tests
         /// </summary>
         internal static string[] Properties(PropertiesView p_view)
         {
-            ICustomTypeDescriptor shown = (ICustomTypeDescriptor)Find<PropertyGrid>(p_view).SelectedObject;
-            return shown.GetProperties(new Attribute[0]).Cast<PropertyDescriptor>().Select(property => Convert.ToString(property.GetValue(shown))).ToArray();
+            object shown = Find<PropertyGrid>(p_view).SelectedObject;
+            PropertyDescriptorCollection properties = shown is ICustomTypeDescriptor ? ((ICustomTypeDescriptor)shown).GetProperties(new Attribute[0]) : TypeDescriptor.GetProperties(shown);
+            return properties.Cast<PropertyDescriptor>().Select(property => Convert.ToString(property.GetValue(shown))).ToArray();
         }
 
         /// <summary>
