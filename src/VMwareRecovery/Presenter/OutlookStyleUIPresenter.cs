@@ -589,7 +589,6 @@ namespace VMwareRecovery.Presenter
                 if (m_VMFolderPathQueue.Count == 0)
                 {
                     m_objScanProgView.ScanComplete();
-                    m_objScanProgView.Dispose();
                     m_outStyleUI.ScanningCompleted();
                     GalneVan.Tools.SysUtil.ShowAlert(string.Empty, "PrinoVex VMware Recovery", "Virtual Machine(s) scanning completed.", GalneVan.Tools.Choice.OK, GalneVan.Tools.IconType.INFORMATION);
                     if (m_scanReport != null && !m_scanReport.IsDisposed && !m_scanReport.Visible && m_scanReport.hasData())
@@ -843,7 +842,6 @@ namespace VMwareRecovery.Presenter
             {
                 m_objSearchProgView.SearchComplete();
                 m_objSearchProgView.Close();
-                m_objSearchProgView.Dispose();
                 m_bSearchInProgress = false;
                 UInt32 iMailItemCount = 0;
                 if (!e.Cancelled)
@@ -1010,7 +1008,6 @@ namespace VMwareRecovery.Presenter
                         m_objExtractProgView.ExtractionComplete();
                     }
                     m_objExtractProgView.Close();
-                    m_objExtractProgView.Dispose();
                 }
                 if (!e.Cancelled && !m_extractItemParams.m_bLowDiskSpace)
                 {

@@ -174,7 +174,6 @@ namespace PrinoVex.VMwareRecovery.View
                 // asking again.
                 m_bScanComplete = true;
                 Close();
-                Dispose();
             }
             catch (Exception ex)
             {

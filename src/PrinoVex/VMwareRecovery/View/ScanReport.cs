@@ -204,6 +204,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.panelDown.Dock = DockStyle.Fill;
             this.panelDown.Margin = new Padding(0);
             this.panelDown.Name = "panelDown";
+            this.panelDown.Size = new Size(451, 43);
             this.panelDown.TabIndex = 1;
             // 
             // buttonOK

@@ -368,7 +368,6 @@ namespace PrinoVex.VMwareRecovery.View
                 // to stop a search that has already ended.
                 m_bSearchComplete = true;
                 this.Close();
-                this.Dispose();
                 // The success message is shown only when at least one machine was found and the
                 // search was not aborted; a count of zero or an aborted run closes silently.
                 if ((p_iVMCount > 0) && (!p_bSearchAbrted))

@@ -69,6 +69,7 @@ namespace PrinoVex.VMwareRecovery
                 foreach (DataGridViewColumn col in dataGridViewVMs.Columns)
                 {
                     col.ReadOnly = (" " != col.Name);
+                    col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 }
                 dataGridViewVMs.Columns[" "].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 dataGridViewVMs.Columns[" "].Width = 25;
