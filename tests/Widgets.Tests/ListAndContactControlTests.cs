@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GalneVan.Widgets.SysMessagingPreviewList;
+using GalneVan.Widgets.SysMessagingPreviewList.Contacts;
+using GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls;
+using TORTEZA.SysMessagingItems;
+using Xunit;
+
+namespace Widgets.Tests
+{
+    /// <summary>
+    /// The six list controls and the contact browser, as a host feeds them.
+    /// </summary>
+    public class ListAndContactControlTests
+    {
+        /// <summary>
+        /// Takes what a list control raises.
+        /// </summary>
+        private class Recorder
+        {
+            internal object Item;
+            internal bool? Ticked;
+
+            public void OnItem(object p_item) { Item = p_item; }
+
+            public void OnTicked(bool p_ticked) { Ticked = p_ticked; }
+        }
+
+        /// <summary>
+        /// A left click at a point of the control, as the window system delivers it.
+        /// </summary>
+        private static void Click(Control p_control, Point p_point)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            IntPtr lParam = (IntPtr)((p_point.Y << 16) | p_point.X);
+            foreach (Message message in new[] { Message.Create(p_control.Handle, 0x201, (IntPtr)1, lParam), Message.Create(p_control.Handle, 0x202, IntPtr.Zero, lParam) })
+            {
+                wndProc.Invoke(p_control, new object[] { message });
+            }
+            Application.DoEvents();
+        }
+
+        [Theory]
+        [InlineData(typeof(MailsViewUserControl), "eGetMailObject")]
+        [InlineData(typeof(ContactsViewUserControl), "eGetContactObject")]
+        [InlineData(typeof(CalendarsViewUserControl), "eGetCalendarObject")]
+        [InlineData(typeof(NotesViewUserControl), "eGetNoteObject")]
+        [InlineData(typeof(TasksViewUserControl), "eGetTaskObject")]
+        [InlineData(typeof(JournalsViewUserControl), "eGetJournalObject")]
+        public void ListShowsItsRowsAClickedRowRaisesItsItemAndTheHeaderBoxTicksEveryRow(Type p_listType, string p_itemEvent)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Select All", typeof(bool));
+            table.Columns.Add("Subject");
+            table.Columns.Add("Tag", typeof(object)).ExtendedProperties["Hidden"] = true;
+            table.Rows.Add(false, "First", "item 1");
+            table.Rows.Add(false, "Second", "item 2");
+            Control list = (Control)Activator.CreateInstance(p_listType, table);
+            list.Dock = DockStyle.Fill;
+            new Form { Size = new Size(600, 400), Controls = { list } }.Show();
+            Recorder recorder = new Recorder();
+            EventInfo itemEvent = p_listType.GetEvent(p_itemEvent);
+            itemEvent.AddEventHandler(list, Delegate.CreateDelegate(itemEvent.EventHandlerType, recorder, "OnItem"));
+            EventInfo tickEvent = p_listType.GetEvent("evt_TopCkBoxChecked");
+            tickEvent.AddEventHandler(list, Delegate.CreateDelegate(tickEvent.EventHandlerType, recorder, "OnTicked"));
+
+            p_listType.GetMethod("AssignDataTable").Invoke(list, new object[] { table });
+            Application.DoEvents();
+
+            DataGridView grid = Sample.Find<DataGridView>(list);
+            Assert.Equal(new[] { "False|First|item 1", "False|Second|item 2" }, Sample.Rows(grid));
+            Rectangle second = grid.GetCellDisplayRectangle(1, 1, false);
+            Click(grid, new Point(second.X + 5, second.Y + 5));
+            Assert.Equal("item 2", recorder.Item);
+
+            // What a click on the header box does in Windows Forms: the box turns Checked, then the
+            // click is reported (Mono turns a three-state box Indeterminate first).
+            CheckBox headerBox = Sample.Find<CheckBox>(grid);
+            headerBox.Checked = true;
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(headerBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Assert.True(recorder.Ticked);
+            Assert.Equal(new[] { "True|First|item 1", "True|Second|item 2" }, Sample.Rows(grid));
+        }
+
+        [Fact]
+        public void ContactBrowserListsAddedContactsAsRowsAndBusinessCardsAndOpensTheDetail()
+        {
+            SysContactControl browser = new SysContactControl { Dock = DockStyle.Fill };
+            new Form { Size = new Size(800, 500), Controls = { browser } }.Show();
+            ContactItem contact = Sample.Contact();
+
+            DataRow row = browser.AddContact(contact, Sample.Inbox);
+            browser.SetContactOfSelectedFolder(Sample.Inbox.GetUniqueFolderID());
+            Application.DoEvents();
+
+            Assert.Equal("Ann Sender", row[ContactProperties.FULLNAME]);
+            Assert.Contains(Sample.Rows(Sample.Find<DataGridView>(browser)), cells => cells.Contains("|Ann Sender|Example Ltd|"));
+            // The Views menu switches to the business cards.
+            ((ToolStripDropDownButton)Sample.Find<ToolStrip>(browser).Items[0]).DropDownItems[0].PerformClick();
+            Assert.Contains("Example Ltd", Sample.Text(Sample.Find<ContactBusinessCard>(browser)));
+            // A double click on a row or card opens this window with the contact.
+            DetailContactControl detail = new DetailContactControl();
+            detail.AssignValues(contact, null);
+            Assert.Contains("+1 555 0101", Sample.Text(detail));
+        }
+    }
+}
