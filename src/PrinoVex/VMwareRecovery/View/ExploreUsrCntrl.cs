@@ -315,8 +315,9 @@ namespace PrinoVex.VMwareRecovery.View
 			try
 			{
 				// Only selection changes refresh the preview. MultiSelect is off, so at most one
-				// row is previewed at a time.
-				if (e.StateChanged == DataGridViewElementStates.Selected)
+				// row is previewed at a time. Mono hands the row's whole new state here, so the
+				// Selected flag is tested on its own.
+				if ((e.StateChanged & DataGridViewElementStates.Selected) != 0)
 				{
 					m_objHelper.PreviewSelRows(e.Row, this.webBrowser);							
 				}
