@@ -31,6 +31,7 @@ namespace Widgets.Tests
             SysPreviewTabControl.PreviewFolderPath = Path.Combine(Folder, "Preview");
             SysPreviewTabControl.AppDestinationPath = Path.Combine(Folder, "Output");
             Directory.CreateDirectory(SysPreviewTabControl.PreviewFolderPath);
+            AppDomain.CurrentDomain.DomainUnload += delegate { Directory.Delete(Folder, true); };
         }
 
         internal static Attachment Attachment(string p_itemID)
