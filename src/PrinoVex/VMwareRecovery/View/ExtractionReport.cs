@@ -497,6 +497,11 @@ namespace PrinoVex.VMwareRecovery.View
                 DataGridViewLinkColumn dataLink = null;
                 dataLink = new DataGridViewLinkColumn();
                 dataLink.HeaderText = p_ColName;
+                // Added before the link settings: Mono's setters fail on a column outside a grid.
+                if (!p_dataGrid.Columns.Contains(p_ColName))
+                {
+                    p_dataGrid.Columns.Add(dataLink);
+                }
                 dataLink.UseColumnTextForLinkValue = true;
                 dataLink.Text = p_ColName;
                 dataLink.ActiveLinkColor = Color.White;
@@ -505,10 +510,6 @@ namespace PrinoVex.VMwareRecovery.View
                 dataLink.TrackVisitedState = true;
                 dataLink.VisitedLinkColor = Color.YellowGreen;
 
-                if (!p_dataGrid.Columns.Contains(p_ColName))
-                {
-                    p_dataGrid.Columns.Add(dataLink);
-                }
             }
             catch (Exception) { }
         }

@@ -182,6 +182,12 @@ namespace PrinoVex.VMwareRecovery.View
                     {
                         eSearchStopBtnClicked();
                     }
+                    // A search that ended while this question was open was closed inside it,
+                    // which Mono does not carry out; it is closed again now.
+                    if (m_SearchComplete)
+                    {
+                        Close();
+                    }
                 }
             }
             catch (Exception ex)
