@@ -171,9 +171,9 @@ namespace TORTEZA.VMReader
         /// Reads bytes at a disk offset: through the grain tables of a sparse disk, or straight
         /// from the extents of a flat one.
         /// </summary>
-        private bool readDisk(long p_lDiskOffset, int p_iSize, out byte[] p_bytBuffer, bool p_bSparse)
+        private bool readDisk(long p_lDiskOffset, int p_iSize, out byte[] p_bytBuffer)
         {
-            if (p_bSparse)
+            if (null != m_GrainStrm)
             {
                 return 1 == m_GrainStrm.read(p_lDiskOffset, p_iSize, out p_bytBuffer);
             }
@@ -201,7 +201,7 @@ namespace TORTEZA.VMReader
             {
                 initStreams();
                 byte[] MBR;
-                if (readDisk(0, 512, out MBR, null != m_GrainStrm))
+                if (readDisk(0, 512, out MBR))
                 {
                     bScanned = readMBR(MBR);
                 }
@@ -268,14 +268,7 @@ namespace TORTEZA.VMReader
             byte[] bytBuffer = null;
             try
             {
-                if (null != m_GrainStrm)
-                {
-                    ReadSparseFileData(p_objReadParams, ref bytBuffer);
-                }
-                else
-                {
-                    ReadFlatFileData(p_objReadParams, ref bytBuffer);
-                }
+                readFileData(p_objReadParams, ref bytBuffer);
             }
             catch (Exception objException)
             {
@@ -393,10 +386,9 @@ namespace TORTEZA.VMReader
         {
             try
             {
-                bool bSparse = null != m_GrainStrm;
                 long lPartStart = (long)p_objDrive.m_PartStartOffset.SectToBytes;
                 byte[] bytBoot;
-                if (!readDisk(lPartStart, 512, out bytBoot, bSparse))
+                if (!readDisk(lPartStart, 512, out bytBoot))
                 {
                     return;
                 }
@@ -408,7 +400,7 @@ namespace TORTEZA.VMReader
                 // Record 0 is $MFT itself; its $DATA runs locate every other record. It is read
                 // twice so that an attribute list in it can be followed the second time.
                 byte[] bytRec;
-                if (!readDisk(lPartStart + p_objDrive.m_lMFTClusterNo * p_objDrive.ClusterSize, p_objDrive.m_iMFTRecordSize, out bytRec, bSparse))
+                if (!readDisk(lPartStart + p_objDrive.m_lMFTClusterNo * p_objDrive.ClusterSize, p_objDrive.m_iMFTRecordSize, out bytRec))
                 {
                     return;
                 }
@@ -844,7 +836,7 @@ namespace TORTEZA.VMReader
         /// </summary>
         internal bool ReadFlatFileData(ReadParams p_objReadParams, ref byte[] p_bytBuffer)
         {
-            return readFileData(p_objReadParams, ref p_bytBuffer, false);
+            return readFileData(p_objReadParams, ref p_bytBuffer);
         }
 
         /// <summary>
@@ -852,14 +844,14 @@ namespace TORTEZA.VMReader
         /// </summary>
         internal bool ReadSparseFileData(ReadParams p_objReadParams, ref byte[] p_bytBuffer)
         {
-            return readFileData(p_objReadParams, ref p_bytBuffer, true);
+            return readFileData(p_objReadParams, ref p_bytBuffer);
         }
 
         /// <summary>
         /// Maps a file offset through the resident data or the runs to disk bytes. A run without
         /// a cluster, and any part past the last run, reads as zeros.
         /// </summary>
-        private bool readFileData(ReadParams p_objReadParams, ref byte[] p_bytBuffer, bool p_bSparse)
+        private bool readFileData(ReadParams p_objReadParams, ref byte[] p_bytBuffer)
         {
             VMDrive objDrive;
             if (m_bStopProcess || !m_dictAllDrives.TryGetValue(p_objReadParams.sysFileID.m_DriveIndexOrID, out objDrive))
@@ -893,7 +885,7 @@ namespace TORTEZA.VMReader
                         byte[] bytPart;
                         if (lLCN >= 0)
                         {
-                            if (!readDisk(lPartStart + lLCN * objDrive.ClusterSize + lPos - lRunStart, iCount, out bytPart, p_bSparse))
+                            if (!readDisk(lPartStart + lLCN * objDrive.ClusterSize + lPos - lRunStart, iCount, out bytPart))
                             {
                                 return false;
                             }
