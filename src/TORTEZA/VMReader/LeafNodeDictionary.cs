@@ -9,16 +9,5 @@ namespace TORTEZA.VMReader
     [Serializable]
     internal class LeafNodeDictionary<TKey, TValue> : Dictionary<TKey, TValue>
     {
-        internal LeafNodeDictionary()
-        {
-        }
-
-        /// <summary>
-        /// Needed to deserialize the map.
-        /// </summary>
-        protected LeafNodeDictionary(System.Runtime.Serialization.SerializationInfo p_info, System.Runtime.Serialization.StreamingContext p_context)
-            : base(p_info, p_context)
-        {
-        }
     }
 }
