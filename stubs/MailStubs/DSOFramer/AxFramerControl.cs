@@ -9,10 +9,7 @@ namespace DSOFramer
 {
     public enum dsoActivationPolicy
     {
-        dsoDefaultBehavior = 0,
-        dsoKeepUIActiveOnAppDeactive = 1,
-        dsoCompCloseOnAppDeactive = 2,
-        dsoIPDeactivateOnCompChange = 4,
+        dsoKeepUIActiveOnAppDeactive,
     }
 }
 
@@ -30,15 +27,9 @@ namespace AxDSOFramer
 
         public DSOFramer.dsoActivationPolicy ActivationPolicy { get; set; }
 
-        /// <summary>
-        /// The document last opened.
-        /// </summary>
-        public string DocumentPath { get; private set; }
-
         public void Open(object p_document)
         {
-            DocumentPath = System.Convert.ToString(p_document);
-            Text = Path.GetFileName(DocumentPath);
+            Text = Path.GetFileName(System.Convert.ToString(p_document));
         }
     }
 }

@@ -19,6 +19,6 @@ namespace Microsoft.Office.Interop.Excel
     {
         string FullName { get; }
 
-        void Close(object SaveChanges, object Filename, object RouteWorkbook);
+        void Close(object p_saveChanges, object p_fileName, object p_route);
     }
 }
