@@ -3,13 +3,9 @@
 namespace SYSALIN.Controls.Grid.Util
 {
 	/// <summary>
-	/// A Win32 rectangle: left, top, right, bottom in that order.
+	/// A Win32 rectangle.
 	/// </summary>
 	public struct RECT
 	{
-		public int left;
-		public int top;
-		public int right;
-		public int bottom;
 	}
 }
