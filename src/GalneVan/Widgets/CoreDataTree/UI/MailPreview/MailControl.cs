@@ -267,19 +267,18 @@ namespace CoreDataTree.UI.MailPreview
         }
 
         /// <summary>
-        /// Opens the attachment the sender (an item or control whose Tag is the attachment's tag
-        /// and whose Text is its name) stands for: its bytes are written to the preview folder,
-        /// then shown here (FromPreview, supported type) or opened in the system's application.
+        /// Opens the attachment the sender (a strip item whose Tag is the attachment's tag and
+        /// whose Text is its name) stands for: its bytes are written to the preview folder, then
+        /// shown here (FromPreview, supported type) or opened in the system's application.
         /// Nothing happens when no bytes come back.
         /// </summary>
         public void AttachmentPreview_Click(object sender, EventArgs e)
         {
-            object tag = sender is ToolStripItem ? ((ToolStripItem)sender).Tag : ((Control)sender).Tag;
-            string name = sender is ToolStripItem ? ((ToolStripItem)sender).Text : ((Control)sender).Text;
+            string name = ((ToolStripItem)sender).Text;
             byte[] data = null;
             if (null != EventGetSelectedAttachmentData)
             {
-                data = EventGetSelectedAttachmentData(tag);
+                data = EventGetSelectedAttachmentData(((ToolStripItem)sender).Tag);
             }
             if (null == data)
             {
