@@ -200,6 +200,24 @@ public class ReaderTests
         Assert.Equal(new[] { "C:\\Docs\\Sub\\big.bin", "C:\\Docs\\Sub\\holes.bin" }, hits.OrderBy(h => h));
     }
 
+    [Theory, MemberData(nameof(Kinds))]
+    public void A_scanned_reader_saved_to_a_file_is_restored_by_the_factory_and_lists_and_reads_without_a_scan(string kind)
+    {
+        var folders = new List<Folder>();
+        VMReaderManager scanned = Scan(kind, folders);
+        string saved = Unpack(kind) + ".reader";
+        Assert.True(scanned.Serialize(saved));
+
+        IDiskReader restored = new VMReaderFactory().CreateInstance(new DeserializeParams { m_DiskType = kind, m_SerailizedFilePath = saved });
+        Assert.Equal(scanned.GetReaderGuid(), restored.GetReaderGuid());
+        Folder sub = folders.Single(f => f.FullPath == "D:\\Docs\\Sub");
+        List<SysFile> files = List(restored, sub);
+        Assert.Equal(List(scanned, sub).Select(f => f.FileNameLong).OrderBy(n => n), files.Select(f => f.FileNameLong).OrderBy(n => n));
+        SysFileID big = new SysFileID().StringToID(files.Single(f => f.FileNameLong == "big.bin").m_objFileID.IDToString());
+        Assert.Equal(scanned.GetFile(big).Read(0, 200000), restored.GetFile(big).Read(0, 200000));
+        Assert.False(new MonolithicFlat().DeSerialize(new DeserializeParams { m_SerailizedFilePath = saved + ".missing" }));
+    }
+
     [Fact]
     public void StopProcess_stops_a_scan_and_a_listing_until_Reset_which_keeps_the_tree()
     {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace TORTEZA.VMReader
 {
@@ -9,5 +10,16 @@ namespace TORTEZA.VMReader
     [Serializable]
     internal class LeafNodeDictionary<TKey, TValue> : Dictionary<TKey, TValue>
     {
+        internal LeafNodeDictionary()
+        {
+        }
+
+        /// <summary>
+        /// Restores a map saved with the scanned tree (VMReaderManager.Serialize).
+        /// </summary>
+        protected LeafNodeDictionary(SerializationInfo p_info, StreamingContext p_context)
+            : base(p_info, p_context)
+        {
+        }
     }
 }

@@ -266,6 +266,7 @@ namespace TORTEZA.VMReader
         internal int m_iResDtOffset;
         internal uint m_dwMftParentDir;
         internal DriveID m_objDriveID;
+        [NonSerialized]
         internal VMReaderManager m_VMReader;
 
         internal VMFile()
@@ -361,6 +362,7 @@ namespace TORTEZA.VMReader
     /// Class derived from Folder to 
     /// work with VM Ware
     /// </summary>
+    [Serializable]
     class VMFolder : Folder
     {
         internal uint m_dwMftParentDir;

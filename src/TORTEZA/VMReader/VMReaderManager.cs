@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Text.RegularExpressions;
 using TORTEZA.DiskReader;
@@ -1106,22 +1107,78 @@ namespace TORTEZA.VMReader
         }
 
         /// <summary>
-        /// Saving the scanned tree is not supported: the drives hold this reader and its open
-        /// streams, which cannot be serialized.
+        /// Saves what the scan built to a file: the disk's information (VM folder, createType,
+        /// extents), its type, the reader GUID and the drives with their folders and files.
         /// </summary>
+        /// <returns>false when the file cannot be written</returns>
         public bool Serialize(string p_strSerialiseFilePath)
         {
-            m_objLogFile.LogError("VMReaderManager", "Serialize", "Serialization is not supported.");
-            return false;
+            bool bSaved = false;
+            try
+            {
+                using (FileStream objStream = new FileStream(p_strSerialiseFilePath, FileMode.Create, FileAccess.Write))
+                {
+                    new BinaryFormatter().Serialize(objStream, new object[] { m_objDiskInfo, m_VMDiskType, m_ReaderGuid, m_dictAllDrives });
+                }
+                bSaved = true;
+            }
+            catch (Exception objException)
+            {
+                m_objLogFile.LogError("VMReaderManager", "Serialize", objException);
+            }
+            return bSaved;
         }
 
         /// <summary>
-        /// See Serialize: nothing is restored.
+        /// Restores a reader saved by Serialize: reopens the disk's extents in the saved VM folder
+        /// as the reader constructors do, keeps the saved GUID and binds the drives and files to
+        /// this reader, which then lists, reads and searches without a scan.
         /// </summary>
+        /// <returns>false when the file cannot be read or the disk cannot be opened</returns>
         public bool DeSerialize(DeserializeParams p_strDeSerialiseParams)
         {
-            m_objLogFile.LogError("VMReaderManager", "DeSerialize", "Serialization is not supported.");
-            return false;
+            bool bRestored = false;
+            try
+            {
+                object[] arrSaved;
+                using (FileStream objStream = new FileStream(p_strDeSerialiseParams.m_SerailizedFilePath, FileMode.Open, FileAccess.Read))
+                {
+                    arrSaved = (object[])new BinaryFormatter().Deserialize(objStream);
+                }
+                DiskInfoParams objInfo = (DiskInfoParams)arrSaved[0];
+                m_VMDiskType = (VMDKType)arrSaved[1];
+                m_ReaderGuid = (Guid)arrSaved[2];
+                m_dictAllDrives = (Dictionary<string, VMDrive>)arrSaved[3];
+                if (VMDKType.monoithicSparse == m_VMDiskType || VMDKType.twoGbMaxExtentSparse == m_VMDiskType)
+                {
+                    m_GrainStrm = new GrainStream(objInfo, m_VMDiskType);
+                }
+                init(objInfo);
+                m_lGDOffset = (long)objInfo.m_SparseHeader.rgdOffset.SectToBytes;
+                m_iGrainSize = (int)objInfo.m_SparseHeader.grainSize.SectToBytes;
+                initStreams();
+                foreach (VMDrive objDrive in m_dictAllDrives.Values)
+                {
+                    objDrive.m_VMReader = objDrive.m_objMFTFile.m_VMReader = this;
+                    foreach (ArrayList arrChildren in objDrive.m_dictFolderIDToChildItems.Values)
+                    {
+                        foreach (GenericDiskItem objItem in arrChildren)
+                        {
+                            VMFile objFile = objItem as VMFile;
+                            if (null != objFile)
+                            {
+                                objFile.m_VMReader = this;
+                            }
+                        }
+                    }
+                }
+                bRestored = null != m_fileStream;
+            }
+            catch (Exception objException)
+            {
+                m_objLogFile.LogError("VMReaderManager", "DeSerialize", objException);
+            }
+            return bRestored;
         }
 
         /// <summary>

@@ -54,6 +54,7 @@ namespace TORTEZA.VMReader
         internal Int64 Offset;
     }
 
+    [Serializable]
     internal struct GrainTableEntry
     {
         internal Int16 extentIndex;

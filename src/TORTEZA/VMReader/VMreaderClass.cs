@@ -11,6 +11,7 @@ namespace TORTEZA.VMReader
     /// Carries what the factory learned from the descriptor to the reader it picks: the folder
     /// path, the raw extent lines, the sparse header and createType.
     /// </summary>
+    [Serializable]
     class DiskInfoParams
     {
         internal string m_VMFolderPath;
@@ -319,6 +320,9 @@ namespace TORTEZA.VMReader
                         break;
                     case "monolithicFlat":
                         objDrive = new MonolithicFlat();
+                        break;
+                    case "twoGbMaxExtentSparse":
+                        objDrive = new TwoGBMaxExtentSparse();
                         break;
                     default:
                         break;

@@ -180,6 +180,7 @@ namespace TORTEZA.VMReader
         /// <summary>
         /// Must be set before any Get call, or the call fails and only a log entry and null remain.
         /// </summary>
+        [NonSerialized]
         internal VMReaderManager m_VMReader;
 
         //Start of :Drive specific variables
@@ -388,6 +389,7 @@ namespace TORTEZA.VMReader
     /// <summary>
     /// Contains sectors of N*512 size
     /// </summary>
+    [Serializable]
     struct SectorType
     {
         internal uint Sectors;
@@ -404,6 +406,7 @@ namespace TORTEZA.VMReader
     /// Sparse extent header, filled field by field in file order by the factory. The field order
     /// here matches the read order there.
     /// </summary>
+    [Serializable]
     class SparseExtentHeader
     {
         //Initialize define native types with default values
