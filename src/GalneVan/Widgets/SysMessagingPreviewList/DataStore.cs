@@ -173,6 +173,29 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
     internal class ResourceMapper
     {
         /// <summary>
+        /// The names ResourceFetcher.GetStringValue is given (a tab's "TABPAGE_" + view name, the
+        /// comments button's class and button name), each holding its resource key.
+        /// </summary>
+        public String TABPAGE_M_NORMALMAILVIEW = "TABPAGE_M_NORMALMAILVIEW";
+        public String TABPAGE_M_HEXVIEW = "TABPAGE_M_HEXVIEW";
+        public String TABPAGE_M_MAILPROPERTIESVIEW = "TABPAGE_M_MAILPROPERTIESVIEW";
+        public String TABPAGE_M_COMMENTSVIEW = "TABPAGE_M_COMMENTSVIEW";
+        public String TABPAGE_M_MESSAGEHEADERVIEW = "TABPAGE_M_MESSAGEHEADERVIEW";
+        public String TABPAGE_M_MIMEVIEW = "TABPAGE_M_MIMEVIEW";
+        public String TABPAGE_M_EMAILHOPVIEW = "TABPAGE_M_EMAILHOPVIEW";
+        public String TABPAGE_M_HTMLVIEW = "TABPAGE_M_HTMLVIEW";
+        public String TABPAGE_M_RTFVIEW = "TABPAGE_M_RTFVIEW";
+        public String TABPAGE_M_ATTACHMENTVIEW = "TABPAGE_M_ATTACHMENTVIEW";
+        public String TABPAGE_M_NORMALATTACHMENTVIEW = "TABPAGE_M_NORMALATTACHMENTVIEW";
+        public String TABPAGE_M_ATTACHMENTPROPERTIESVIEW = "TABPAGE_M_ATTACHMENTPROPERTIESVIEW";
+        public String TABPAGE_M_NORMALCONTACTVIEW = "TABPAGE_M_NORMALCONTACTVIEW";
+        public String TABPAGE_M_OBJCONTACTPROPERTYVIEW = "TABPAGE_M_OBJCONTACTPROPERTYVIEW";
+        public String TABPAGE_NORMALCONTACTVIEW1 = "TABPAGE_NORMALCONTACTVIEW1";
+        public String TABPAGE_M_CONTACTPROPERTYVIEW = "TABPAGE_M_CONTACTPROPERTYVIEW";
+        public String TABPAGE_M_OBJATTACHMENTVIEW = "TABPAGE_M_OBJATTACHMENTVIEW";
+        public String COMMENTSVIEW_BTNSUBMIT = "COMMENTSVIEW_BTNSUBMIT";
+
+        /// <summary>
         /// Static, so one language is shared by every caller; it starts as en-US until it is set.
         /// </summary>
         private static String str_SelectedLanguage = "en-US";
