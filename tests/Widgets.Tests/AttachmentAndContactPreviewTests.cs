@@ -59,6 +59,7 @@ namespace Widgets.Tests
             SysMailPreviewTabControl preview = new SysMailPreviewTabControl { TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails { HexView = false, EmailHopView = true } };
             Sample.Host(preview, Sample.Mail());
             Assert.Equal(new[] { "m_normalMailView", "m_mailPropertiesView", "m_emailHopView", "m_commentsView" }, Sample.Tabs(preview));
+            Assert.Equal("Email Hop View", preview.m_tabControl.TabPages["m_emailHopView"].Text);
             Assert.Contains("Quarterly report", Sample.Text(preview.m_normalMailView));
         }
 
