@@ -1154,8 +1154,6 @@ namespace TORTEZA.VMReader
                     m_GrainStrm = new GrainStream(objInfo, m_VMDiskType);
                 }
                 init(objInfo);
-                m_lGDOffset = (long)objInfo.m_SparseHeader.rgdOffset.SectToBytes;
-                m_iGrainSize = (int)objInfo.m_SparseHeader.grainSize.SectToBytes;
                 initStreams();
                 foreach (VMDrive objDrive in m_dictAllDrives.Values)
                 {
