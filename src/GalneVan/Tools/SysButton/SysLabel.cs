@@ -55,6 +55,8 @@ namespace GalneVan.Tools.SysButton
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
+
             // Moves only while the left button is held and a top-level parent was found on mouse
             // down.
             if (e.Button == MouseButtons.Left && m_parent != null)
