@@ -141,7 +141,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     // Icons are resolved through files in an "Icons" folder beside the executing
                     // assembly. If GetIcon returns null, ToBitmap throws, the catch logs it, and
                     // the label is never added to the strip.
-                    attachment.Image = GetIcon(Value, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Icons\\").ToBitmap();
+                    using (Icon attachIcon = GetIcon(Value, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Icons\\"))
+                    {
+                        attachment.Image = attachIcon.ToBitmap();
+                    }
                     attachment.TextImageRelation = TextImageRelation.ImageBeforeText;
                     attachment.Text = Value;
                     attachment.AutoSize = true;
@@ -264,6 +267,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         }
 
 
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         #region GetIcon
 
         /// <summary>
@@ -327,13 +333,17 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             // Any failure while building the Icon makes this method return null.
             try
             {
-                ico = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                ico = (Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
                 return ico;
             }
             catch
             {
                 ico = null;
                 return null;
+            }
+            finally
+            {
+                if (shinfo.hIcon != IntPtr.Zero) DestroyIcon(shinfo.hIcon);
             }
 
         }
