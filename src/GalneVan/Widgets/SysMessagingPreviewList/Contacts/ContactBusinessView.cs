@@ -257,7 +257,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
             try
             {
                 if (SelectedContactDT == null) return;
-                if (IsCntrlCountIncrease)
+                if (IsCntrlCountIncrease && StartPoint + MessageClass.PageSize < SelectedContactDT.Rows.Count)
                 {
                     // Both bounds move by PageSize, so the window keeps its width; when PageSize
                     // is smaller than DefaultContactCount, pages overlap.
