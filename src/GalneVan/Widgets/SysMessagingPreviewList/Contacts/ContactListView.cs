@@ -371,6 +371,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
 
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new UpdateUI(CheckAllCheckBox));
+                    return;
+                }
+
                 for (int iLoop = 0; iLoop < m_SelectedContactDT.Rows.Count; iLoop++)
                 {
                     m_SelectedContactDT.Rows[iLoop]["CheckBox"] = m_chkBox.Checked;
@@ -1090,7 +1096,15 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
                 {
                     strID = p_ID.GetUniqueID();
                     arrRows = m_objAllContactDT.Select("UniqueContactID = '" + EscapeFilterValue(strID) + "'");
-                    arrRows[0].Delete();
+                    if (arrRows.Length > 0)
+                    {
+                        arrRows[0].Delete();
+                    }
+
+                    foreach (DataRow objSelectedRow in m_SelectedContactDT.Select("UniqueContactID = '" + EscapeFilterValue(strID) + "'"))
+                    {
+                        m_SelectedContactDT.Rows.Remove(objSelectedRow);
+                    }
                 }
 
                 UpdateGrid();
@@ -1115,6 +1129,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
             try
             {
                 m_objAllContactDT.Rows.Clear();
+                m_SelectedContactDT.Rows.Clear();
                 UpdateGrid();
                 RefreshDataGridView();
             }
