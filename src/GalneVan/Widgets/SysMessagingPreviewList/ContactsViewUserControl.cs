@@ -413,7 +413,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             {
                 // More than one row at once is treated as a full rebind; the header state then
                 // follows whether every cached row is selected.
-                if (e.RowCount > 1)
+                if (m_CkBox == null)
+                {
+                    // No header box exists when the "Select All" column is hidden.
+                }
+                else if (e.RowCount > 1)
                 {
                     if(this.CKBoxValue == true)
                     {
@@ -428,12 +432,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         {
                             // Only some rows are selected, so Indeterminate is set without letting
                             // CheckedChanged overwrite every row.
-                            this.ProcessChkedChange = false;
+                            this.ProcessChkedChange = m_CkBox.CheckState != CheckState.Unchecked;
                             m_CkBox.CheckState = CheckState.Indeterminate;
                         }
                     }
                     else
                     {
+                        this.ProcessChkedChange = m_CkBox.CheckState == CheckState.Unchecked;
                         m_CkBox.CheckState = CheckState.Unchecked;
                         if(this.sysDataGridViewContacts.RowCount  == sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = false").Length)
                         {
@@ -445,6 +450,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     // A single added row takes the stored select-all value, both in the header box
                     // and in its own cached row.
+                    ProcessChkedChange = false;
                     m_CkBox.Checked = CKBoxValue;
                     if(true == this.CKBoxValue)
                     {
@@ -454,6 +460,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     {
                         m_CkBox.CheckState = CheckState.Unchecked;
                     }
+                    ProcessChkedChange = true;
                     sysDataGridViewContacts.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
                 // When rows arrive from index 0, the first contact is reported as if clicked so
@@ -479,7 +486,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                if (null != this.sysDataGridViewContacts)
+                if (null != this.sysDataGridViewContacts && null != m_DataTable && e.ColumnIndex >= 0)
                 {
                     // Only header cells of Bitmap columns are drawn here, using the column's
                     // "Image" extended property.
@@ -542,7 +549,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                 if (this.m_CkBox.CheckState == CheckState.Unchecked || this.m_CkBox.CheckState
                                     == CheckState.Indeterminate)
                                 {
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = this.m_CkBox.CheckState == CheckState.Indeterminate;
                                     this.m_CkBox.CheckState = CheckState.Checked;
                                     evt_TopCkBoxChecked(true);
                                 }
@@ -558,7 +565,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     {
                                         evt_TopCkBoxChecked(true);
                                     }
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = this.m_CkBox.CheckState == CheckState.Checked;
                                     this.m_CkBox.CheckState = CheckState.Indeterminate;
                                 }
                             }
@@ -587,7 +594,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     if (this.m_CkBox.CheckState == CheckState.Checked || this.m_CkBox.CheckState ==
                                         CheckState.Unchecked)
                                     {
-                                        ProcessChkedChange = false;
+                                        ProcessChkedChange = this.m_CkBox.CheckState == CheckState.Checked;
                                         this.m_CkBox.CheckState = CheckState.Indeterminate;
                                     }
                                 }
