@@ -509,7 +509,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                if (sysDataGridViewMails != null)
+                if (sysDataGridViewMails != null && m_DataTable != null && e.ColumnIndex >= 0)
                 {
                     // Header cells of Bitmap columns draw the image held in the DataTable column's
                     // "Image" extended property, replacing the header text.
@@ -533,7 +533,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // More than one row added at once is treated as a full load, and the header box is
                 // rebuilt from the stored value and the cached ticks; a single added row instead
                 // takes the stored value into its own "Select All" cell.
-                if (e.RowCount > 1)
+                if (m_CkBox == null)
+                {
+                    // No header box exists when the "Select All" column is hidden.
+                }
+                else if (e.RowCount > 1)
                 {
                     if (CKBoxValue)
                     {
@@ -548,12 +552,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         {
                             // Some rows differ from the stored value, so the box shows
                             // Indeterminate without overwriting the rows' ticks.
-                            ProcessChkedChange = false;
+                            ProcessChkedChange = m_CkBox.CheckState == CheckState.Indeterminate;
                             m_CkBox.CheckState = CheckState.Indeterminate;
                         }
                     }
                     else
                     {
+                        ProcessChkedChange = !m_CkBox.Checked;
                         m_CkBox.CheckState = CheckState.Unchecked;
                         if (sysDataGridViewMails.RowCount == sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = false").Length)
                             m_CkBox_CheckedChanged(sender, e);
@@ -561,11 +566,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 }
                 else
                 {
+                    ProcessChkedChange = false;
                     m_CkBox.Checked = CKBoxValue;
                     if (CKBoxValue)
                         m_CkBox.CheckState = CheckState.Checked;
                     else
                         m_CkBox.CheckState = CheckState.Unchecked;
+                    ProcessChkedChange = true;
                     sysDataGridViewMails.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
 
