@@ -408,7 +408,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             {
                 // More than one row added at once is treated as a full load; a single row is
                 // treated as one note appended.
-                if (e.RowCount > 1)
+                if (m_CkBox == null)
+                {
+                    // No header box exists when the "Select All" column is hidden.
+                }
+                else if (e.RowCount > 1)
                 {
                     if (CKBoxValue)
                     {
@@ -425,10 +429,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         {
                             ProcessChkedChange = false;
                             m_CkBox.CheckState = CheckState.Indeterminate;
+                            ProcessChkedChange = true;
                         }
                     }
                     else
                     {
+                        ProcessChkedChange = !m_CkBox.Checked;
                         m_CkBox.CheckState = CheckState.Unchecked;
                         if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = false").Length)
                         {
@@ -442,6 +448,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     // A single new row copies the stored select-all value into both the box and
                     // its own tick.
+                    ProcessChkedChange = false;
                     m_CkBox.Checked = CKBoxValue;
                     if (CKBoxValue)
                     {
@@ -451,6 +458,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     {
                         m_CkBox.CheckState = CheckState.Unchecked;
                     }
+                    ProcessChkedChange = true;
                     sysDataGridViewNotes.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
                 }
 
@@ -509,6 +517,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     // CheckedChanged does not rewrite every row.
                                     ProcessChkedChange = false;
                                     m_CkBox.CheckState = CheckState.Checked;
+                                    ProcessChkedChange = true;
                                     evt_TopCkBoxChecked(true);
                                    
                                 }
@@ -522,6 +531,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                                     ProcessChkedChange = false;
                                     m_CkBox.CheckState = CheckState.Indeterminate;
+                                    ProcessChkedChange = true;
                                 }
 
                             }
@@ -549,6 +559,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     {
                                         ProcessChkedChange = false;
                                         m_CkBox.CheckState = CheckState.Indeterminate;
+                                        ProcessChkedChange = true;
                                     }
 
                                 }
@@ -573,7 +584,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                if (null != sysDataGridViewNotes)
+                if (null != sysDataGridViewNotes && null != m_DataTable && e.ColumnIndex >= 0)
                     if (e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(System.Drawing.Bitmap))
                     {
                         e.Graphics.DrawImage((Image)m_DataTable.Columns[e.ColumnIndex].ExtendedProperties["Image"], e.CellBounds);
