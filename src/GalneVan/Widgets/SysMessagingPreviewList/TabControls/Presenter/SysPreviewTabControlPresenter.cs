@@ -97,9 +97,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
             }
             finally
             {
-                // Runs even when no change occurred, which forgets recorded files without deleting
-                // them.
-                m_previouslyCreatedFiles = null;
+                // The recorded list is dropped only once it has been handed off for deletion.
+                if (retVal)
+                {
+                    m_previouslyCreatedFiles = null;
+                }
                 p_objObjectToView = null;
             }
             return retVal;
