@@ -566,9 +566,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         /// <summary>
         /// Setup order matters. The designer controls must exist before the presenters are
         /// attached, and initTabPages must run before ResetTabPages, because ResetTabPages walks
-        /// the dictionary that initTabPages fills. The presenter is assigned to the field directly,
-        /// so its events are not registered here; the registration happens only when the property
-        /// setter runs.
+        /// the dictionary that initTabPages fills. The presenter is assigned through the property
+        /// setter, so its events are registered here.
         /// </summary>
         private void init()
         {
@@ -578,7 +577,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 log4net.Config.XmlConfigurator.Configure();
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
-                m_objTabControlPresenter = new SysPreviewTabControlPresenter();
+                ObjTabControlPresenter = new SysPreviewTabControlPresenter();
                 m_mailPropertiesView.ObjViewPresenter = new GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter.MailPropertyViewPresenter();
                 initTabPages();
                 ResetTabPages();
@@ -903,8 +902,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
        
         /// <summary>
         /// Showing a tab adds its page back at the end of the tab control, titled from the resource
-        /// file, and only if a page with that key is not already present. Hiding a tab only clears
-        /// the stored flag and leaves any page that is present. An unknown tab name, or a call made
+        /// file, and only if a page with that key is not already present. Hiding a tab clears
+        /// the stored flag and removes its page if present. An unknown tab name, or a call made
         /// before initTabPages, does nothing.
         /// </summary>
         protected void SetTabVisiblity(String p_tabName, bool p_visible)
@@ -947,6 +946,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                     {
                         if (currentTabPageInfo.IsVisible)
                             currentTabPageInfo.IsVisible = false;
+                        if (m_tabControl.TabPages.ContainsKey(currentTabPageInfo.TabPageKey))
+                            m_tabControl.TabPages.RemoveByKey(currentTabPageInfo.TabPageKey);
                     }
                 }
             }
