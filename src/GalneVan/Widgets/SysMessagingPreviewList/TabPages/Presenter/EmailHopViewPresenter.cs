@@ -114,7 +114,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                                 }
                                 if (string.IsNullOrEmpty(destinationIP))
                                 {
-                                    destinationIP = DestinationDomainName;
+                                    destinationIP = DestinationDomainName ?? string.Empty;
                                 }
                                 emailHopDetail = new EmailHopDetails();
                                 emailHopDetail.SourceIP = sourceIP.ToUpper();
@@ -139,10 +139,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                             time = spliter[1];
                         }
                         // destinationIP is still empty here, so the single hop always takes
-                        // DestinationDomainName; ToUpper below throws if that is null.
+                        // DestinationDomainName, or empty text if that is null.
                         if (string.IsNullOrEmpty(destinationIP))
                         {
-                            destinationIP = DestinationDomainName;
+                            destinationIP = DestinationDomainName ?? string.Empty;
                         }
                         emailHopDetail = new EmailHopDetails();
                         emailHopDetail.SourceIP = sourceIP.ToUpper();
