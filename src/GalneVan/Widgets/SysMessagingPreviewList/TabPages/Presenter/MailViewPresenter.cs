@@ -124,9 +124,16 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                     return HtmlBodyFilePath;
                 }
                 resulHighlightHTML = m_GetHighlightedHtmlBody(p_objMail.HTMLBody);
-                // The computed encoding is never used later in this method, but GetEncoding can
-                // still throw here for an unknown charset.
-                System.Text.Encoding encoding = getEncodingFromHtmlStr(p_objMail, resulHighlightHTML);
+                // The computed encoding is never used later in this method, so a failed lookup
+                // for an unknown charset is ignored here.
+                System.Text.Encoding encoding = null;
+                try
+                {
+                    encoding = getEncodingFromHtmlStr(p_objMail, resulHighlightHTML);
+                }
+                catch (Exception)
+                {
+                }
                 // An empty highlight result, for example when no highlight handler is attached,
                 // leaves the mail's bodies unchanged.
                 if (!string.IsNullOrEmpty(resulHighlightHTML))
