@@ -21,6 +21,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
         private string CLASS_NAME = "ViewPresenter";
 
         protected BackgroundWorker m_bgworkerLoadView = null;
+        private object m_pendingObjectToView = null;
+        private bool m_hasPendingRequest = false;
         #endregion
 
         /// <summary>
@@ -32,8 +34,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             try
             {
                 this.CLASS_NAME = Convert.ToString(this.GetType().Name);
-                // One worker per presenter; a second load request while it runs is not queued but
-                // reported as a cancelled completion.
+                // One worker per presenter; the latest load request made while it runs is kept
+                // and started after it, and is also reported as a cancelled completion.
                 m_bgworkerLoadView = new BackgroundWorker();
                 // Handlers must be attached before any GetViewDetails call, otherwise
                 // RunWorkerAsync would run with no DoWork handler and complete with a null result.
@@ -213,7 +215,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                 {
                     // Called directly on the caller's thread with Cancelled set to true, so the
                     // view is loaded with null and the busy error is logged; the requested item is
-                    // dropped, not retried.
+                    // kept and loaded once the running work completes.
+                    m_pendingObjectToView = p_objectToView;
+                    m_hasPendingRequest = true;
                     m_bgworkerLoadView_RunWorkerCompleted(null, new RunWorkerCompletedEventArgs(null, new Exception("m_bgworkerLoadView is Busy."), true));
                 }
             }
@@ -238,6 +242,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                 {
                     m_LoadViewDetails(null);
                     MainUserControl.LogError(this.CLASS_NAME, "m_bgworkerLoadView_RunWorkerCompleted", e.Error);
+                }
+                else if (m_hasPendingRequest)
+                {
+                    object pending = m_pendingObjectToView;
+                    m_hasPendingRequest = false;
+                    m_pendingObjectToView = null;
+                    this.m_bgworkerLoadView.RunWorkerAsync(pending);
                 }
                 else
                 {
@@ -328,6 +339,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                         // Moves start past "charset=". The end search begins one character later,
                         // so a value must be at least one character long.
                         start += "charset=".Length;
+                        if (start < p_strHtmlBody.Length && (p_strHtmlBody[start] == '"' || p_strHtmlBody[start] == '\''))
+                        {
+                            start++;
+                        }
                         // Tries a double quote, then a semicolon, then a space as the end. The
                         // first one found anywhere later in the text wins, even if it lies far
                         // past the value. Example: 'charset=utf-8"' gives "utf-8".
