@@ -339,14 +339,15 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         {
             try
             {
-                // Setting the field to null does not dispose the frame. The reference is only
-                // dropped once the frame is out of Controls.
+                // The frame is disposed once it is out of Controls, and only then is the
+                // reference dropped.
                 if (null != (object)m_axFramerOfficePreview)
                 {
                     if (this.Controls.Contains(m_axFramerOfficePreview))
                     {
                         this.Controls.Remove(m_axFramerOfficePreview);
                     }
+                    m_axFramerOfficePreview.Dispose();
                     m_axFramerOfficePreview = null;
                 }
             }
@@ -427,12 +428,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         {
             try
             {
-                // Every process named exactly "EXCEL" is ended, including ones this application
-                // did not start. Any exception stops the loop and is logged.
+                // Every process named exactly "EXCEL" that has no main window is ended, so Excel
+                // windows the user opened stay. Any exception stops the loop and is logged.
                 Process[] myproc = Process.GetProcesses();
                 foreach (Process p in myproc)
                 {
-                    if (p.ProcessName.ToString().Equals("EXCEL"))
+                    if (p.ProcessName.ToString().Equals("EXCEL") && p.MainWindowHandle == IntPtr.Zero)
                     {
                         p.Kill();
                     }
