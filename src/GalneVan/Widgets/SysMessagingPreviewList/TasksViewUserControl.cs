@@ -392,7 +392,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                if (null != this.sysDataGridViewTasks)
+                if (null != this.sysDataGridViewTasks && null != m_DataTable && e.ColumnIndex >= 0)
                 {
                     // Header cells of Bitmap-typed columns show the image stored in the schema
                     // column's "Image" property. Setting Handled stops the default header text
@@ -432,7 +432,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             {
                 // A batch of rows brings the header box in line with the cache. A single row
                 // instead takes the stored select-all value.
-                if (e.RowCount > 1)
+                if (m_CkBox == null)
+                {
+                    // No header box exists when the "Select All" column is hidden.
+                }
+                else if (e.RowCount > 1)
                 {
                     if (CKBoxValue)
                     {
@@ -451,11 +455,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             // tick every row.
                             ProcessChkedChange = false;
                             m_CkBox.CheckState = CheckState.Indeterminate;
+                            ProcessChkedChange = true;
                         }
 
                     }
                     else
                     {
+                        ProcessChkedChange = !m_CkBox.Checked;
                         m_CkBox.CheckState = CheckState.Unchecked;
 
                         // When all cached rows are unticked, the untick pass is run so that the
@@ -468,6 +474,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 else
                 {
                     // If and only if we have a limit of 1.
+                    m_CkBox.CheckedChanged -= m_CkBox_CheckedChanged;
                     m_CkBox.Checked = CKBoxValue;
 
                     if (CKBoxValue)
@@ -478,6 +485,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     {
                         m_CkBox.CheckState = CheckState.Unchecked;
                     }
+
+                    m_CkBox.CheckedChanged += m_CkBox_CheckedChanged;
 
                     // The new row's cache entry copies the stored value, so a single added row
                     // follows the current select-all choice.
@@ -546,6 +555,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     // Subscribers are told directly instead.
                                     ProcessChkedChange = false;
                                     m_CkBox.CheckState = CheckState.Checked;
+                                    ProcessChkedChange = true;
                                     evt_TopCkBoxChecked(true);
                                 }
                             }
@@ -559,6 +569,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                         this.evt_TopCkBoxChecked(true);
                                     ProcessChkedChange = false;
                                     m_CkBox.CheckState = CheckState.Indeterminate;
+                                    ProcessChkedChange = true;
                                 }
                             }
                         }
@@ -583,6 +594,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     {
                                         ProcessChkedChange = false;
                                         m_CkBox.CheckState = CheckState.Indeterminate; 
+                                        ProcessChkedChange = true;
                                     }
                                 }
                             }
