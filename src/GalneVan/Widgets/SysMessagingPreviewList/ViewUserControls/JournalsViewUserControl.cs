@@ -475,12 +475,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
         {
             try
             {
-                    if( null != sysDataGridViewJournals )
+                    if( null != sysDataGridViewJournals && null != m_DataTable && e.ColumnIndex >= 0 )
                     {
                         // Header cells of Bitmap columns are painted with the image stored in the
                         // column's "Image" extended property, stretched to the cell bounds. With
-                        // the parameterless constructor m_DataTable is null and every paint call
-                        // ends in the catch.
+                        // the parameterless constructor m_DataTable is null and headers keep the
+                        // default painting.
                         if( e.RowIndex == -1 && m_DataTable.Columns[e.ColumnIndex].DataType == typeof(System.Drawing.Bitmap) )
                         {
                             e.Graphics.DrawImage( (System.Drawing.Image)m_DataTable.Columns[e.ColumnIndex].ExtendedProperties["Image"], e.CellBounds );
@@ -506,7 +506,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
 
                 // A batch of more than one row is treated as a full reload and reconciled against
                 // the cache; a single added row instead inherits the stored header value.
-                if( e.RowCount > 1 )
+                if( m_CkBox == null )
+                {
+                    // No header box exists when the "Select All" column is hidden.
+                }
+                else if( e.RowCount > 1 )
                 {
                     if( CKBoxValue )
                     {
@@ -523,10 +527,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                         }
                         else
                         {
-                            // Setting Indeterminate from Checked raises CheckedChanged (Checked
-                            // becomes true→true is not raised, but Checked→Indeterminate is), so
-                            // the flag stops the handler from clearing every row's selection.
-                            ProcessChkedChange = false;
+                            // Setting Indeterminate raises CheckedChanged only from Unchecked
+                            // (Checked→Indeterminate keeps Checked true), so the flag is cleared
+                            // only then and stops the handler from clearing every row's selection.
+                            ProcessChkedChange = m_CkBox.Checked;
                             m_CkBox.CheckState = CheckState.Indeterminate;
 
                         }
@@ -535,6 +539,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                     {
                         // When CKBoxValue is false the header always ends unchecked; the rows are
                         // only cleared below when every cached row is already unselected.
+                        ProcessChkedChange = !m_CkBox.Checked;
                         m_CkBox.CheckState = CheckState.Unchecked;
                         if( this.sysDataGridViewJournals.RowCount == sysDataGridViewJournals.m_dtCacheSource.Select( "[Select All] = false" ).Length )
                         {
@@ -544,6 +549,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                 }
                 else
                 {
+                    ProcessChkedChange = false;
                     m_CkBox.Checked = CKBoxValue;
                     if( CKBoxValue )
                     {
@@ -553,6 +559,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                     {
                         m_CkBox.CheckState = CheckState.Unchecked;
                     }
+                    ProcessChkedChange = true;
                     // e.RowIndex is used directly as an index into the cache table, so this relies
                     // on grid rows and cache rows having the same order.
                     sysDataGridViewJournals.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
@@ -605,7 +612,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                             {
                                 if( m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate )
                                 {
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = m_CkBox.Checked;
                                     m_CkBox.CheckState = CheckState.Checked;
                                     // Invoked without a null check, unlike the header click path,
                                     // so this throws into the catch below when no host has
@@ -627,7 +634,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                                         evt_TopCkBoxChecked.Invoke( true );
 
                                     }
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = m_CkBox.Checked;
                                     m_CkBox.CheckState = CheckState.Indeterminate;
 
                                 }
@@ -652,7 +659,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                             {
                                 if( m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Unchecked )
                                 {
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = m_CkBox.Checked;
                                     m_CkBox.CheckState = CheckState.Indeterminate;
                                 }
 
