@@ -127,7 +127,7 @@ namespace Logger
                 if (p_ExObj.GetType() == typeof(SoapException))
                 {
                     // SOAP Exception
-                    m_objLogFile.Fatal(p_ClassName + " -> " + p_MethodName + "() : " + ((SoapException)p_ExObj).Detail.InnerText);
+                    m_objLogFile.Fatal(p_ClassName + " -> " + p_MethodName + "() : " + (((SoapException)p_ExObj).Detail != null ? ((SoapException)p_ExObj).Detail.InnerText : p_ExObj.Message));
                 }
                 else
                 {
@@ -160,8 +160,9 @@ namespace Logger
                 if (p_ExObj.GetType() == typeof(SoapException))
                 {
                     // Both the SOAP detail text and Message are written, joined by ":Or:".
-                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + ((SoapException)p_ExObj).Detail.InnerText + ":Or:" + ((SoapException)p_ExObj).Message + "'");
-                    strErr = strErr + " || '" + ((SoapException)p_ExObj).Detail.InnerText + ":Or:" + ((SoapException)p_ExObj).Message + "' || ";
+                    string strDetail = ((SoapException)p_ExObj).Detail != null ? ((SoapException)p_ExObj).Detail.InnerText : "";
+                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + strDetail + ":Or:" + ((SoapException)p_ExObj).Message + "'");
+                    strErr = strErr + " || '" + strDetail + ":Or:" + ((SoapException)p_ExObj).Message + "' || ";
                 }
                 else
                 {
@@ -309,8 +310,9 @@ namespace Logger
                 // SOAP Exception
                 if (p_ExObj.GetType() == typeof(SoapException))
                 {
-                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + ((SoapException)p_ExObj).Detail.InnerText + ":Or:" + ((SoapException)p_ExObj).Message + "'");
-                    strErr = strErr + " || '" + ((SoapException)p_ExObj).Detail.InnerText + ":Or:" + ((SoapException)p_ExObj).Message + "' || ";
+                    string strDetail = ((SoapException)p_ExObj).Detail != null ? ((SoapException)p_ExObj).Detail.InnerText : "";
+                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + strDetail + ":Or:" + ((SoapException)p_ExObj).Message + "'");
+                    strErr = strErr + " || '" + strDetail + ":Or:" + ((SoapException)p_ExObj).Message + "' || ";
                 }
                 else
                 {
