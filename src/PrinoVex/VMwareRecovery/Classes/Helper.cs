@@ -557,7 +557,7 @@ namespace PrinoVex.VMwareRecovery.Classes
                         currColl = nodeObj.Nodes;
                         break;
                     }
-                    else
+                    else if (nodeObj.Level < p_iNodeLevel)
                     {
                         currColl = nodeObj.Nodes;
                         nodeIndex = -1;
