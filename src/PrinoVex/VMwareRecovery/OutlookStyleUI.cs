@@ -854,10 +854,10 @@ namespace PrinoVex.VMwareRecovery
             {
                 m_objSrchUsrCntrl.ClearGrid();
 
-                // Search goes ahead when a folder load is flagged as in progress or when
+                // Search goes ahead when no folder load is flagged as in progress or when
                 // StopProcess returns true. Because of short-circuit evaluation, StopProcess is
-                // not called while the flag is set.
-                if (m_bIsGetFldItemsInProgress || m_outStylePres.StopProcess())
+                // called only while the flag is set.
+                if (!m_bIsGetFldItemsInProgress || m_outStylePres.StopProcess())
                 {
                     SearchParams l_objSrchParams = new SearchParams();
                     l_objSrchParams.m_SearchText = p_infoParams.m_SearchText;
