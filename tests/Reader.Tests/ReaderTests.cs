@@ -216,6 +216,7 @@ public class ReaderTests
         SysFileID big = new SysFileID().StringToID(files.Single(f => f.FileNameLong == "big.bin").m_objFileID.IDToString());
         Assert.Equal(scanned.GetFile(big).Read(0, 200000), restored.GetFile(big).Read(0, 200000));
         Assert.False(new MonolithicFlat().DeSerialize(new DeserializeParams { m_SerailizedFilePath = saved + ".missing" }));
+        Assert.Null(new VMReaderFactory().CreateInstance(new DeserializeParams { m_DiskType = kind, m_SerailizedFilePath = saved + ".missing" }));
     }
 
     [Fact]

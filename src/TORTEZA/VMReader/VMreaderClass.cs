@@ -153,6 +153,8 @@ namespace TORTEZA.VMReader
                     //Open a stream on this file
                     if (getStream(VMFile.FullName, out VMStream, out VMReader))
                     {
+                      try
+                      {
 
                         // header points at the same object as p_infoParams.m_SparseHeader, so the
                         // fields set below fill the container too.
@@ -199,6 +201,11 @@ namespace TORTEZA.VMReader
                             bRet = processDescLines(p_infoParams, descFilelines);
 
                         }
+                      }
+                      finally
+                      {
+                          VMReader.Close();
+                      }
                     }
                 }
                 else
@@ -328,14 +335,16 @@ namespace TORTEZA.VMReader
                         break;
                 }
 
-                if (null != objDrive)
+                // A reader whose saved state could not be restored is not handed out.
+                if (null != objDrive && !objDrive.DeSerialize(p_deserializeParams))
                 {
-                    objDrive.DeSerialize(p_deserializeParams);
+                    objDrive = null;
                 }
             }
             catch (Exception objException)
             {
                 m_objLogFile.LogError("VMReaderFactory", "CreateInstance with Deserialize", objException);
+                objDrive = null;
             }
             
             return objDrive;
