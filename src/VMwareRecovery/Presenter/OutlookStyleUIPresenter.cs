@@ -545,6 +545,7 @@ namespace VMwareRecovery.Presenter
                 string strError = string.Empty;
                 if(m_BGWrkScanThread.CancellationPending)
                 {
+                    e.Cancel = true;
                     strError = "Scanning aborted";
                 }
                 else if (isSuccess)
@@ -901,6 +902,7 @@ namespace VMwareRecovery.Presenter
             catch (Exception ex)
             {
                 m_objLogFile.LogError("OutlookStyleUIPresenter", "m_BGWrkSrchItemsThread_DoWork", ex);
+                e.Result = iMailItemCount;
             }
         }
 
