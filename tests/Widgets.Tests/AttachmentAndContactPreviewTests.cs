@@ -61,6 +61,9 @@ namespace Widgets.Tests
             Assert.Equal(new[] { "m_normalMailView", "m_mailPropertiesView", "m_emailHopView", "m_commentsView" }, Sample.Tabs(preview));
             Assert.Equal("Email Hop View", preview.m_tabControl.TabPages["m_emailHopView"].Text);
             Assert.Contains("Quarterly report", Sample.Text(preview.m_normalMailView));
+
+            preview.ShowMailPropertiesView = false;
+            Assert.Equal(new[] { "m_normalMailView", "m_emailHopView", "m_commentsView" }, Sample.Tabs(preview));
         }
 
         [Fact]

@@ -43,6 +43,15 @@ namespace Widgets.Tests
         }
 
         [Fact]
+        public void NormalViewPreviewsAnHtmlBodyGivenAsBytesWithAQuotedCharset()
+        {
+            Mail mail = Sample.Mail();
+            mail.ByteArrHtmlBody = Encoding.UTF8.GetBytes("<html><head><meta charset=\"utf-8\"></head><body><b>report</b></body></html>");
+            Assert.True(Sample.Show(new NormalMailView(), mail));
+            Assert.Contains("<b>report</b>", File.ReadAllText(Path.Combine(SysPreviewTabControl.PreviewFolderPath, "report.mht")));
+        }
+
+        [Fact]
         public void MessageHeaderViewShowsTheInternetHeaders()
         {
             MessageHeaderView view = new MessageHeaderView();
