@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Tarro.Windows.Forms;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 {
@@ -13,7 +12,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
     {
         private string CLASS_NAME = "MIMEView";
         private System.ComponentModel.IContainer components = null;
-        private Tarro.Windows.Forms.RichTextBox txtMIMEView;
+        private System.Windows.Forms.RichTextBox txtMIMEView;
         public MIMEView()
         {
             try
@@ -108,7 +107,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         /// </summary>
         private void InitializeComponent()
         {
-            this.txtMIMEView = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMIMEView = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
             // txtMIMEView

@@ -16,7 +16,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         /// <summary>
         /// txtMessageHeader
         /// </summary>
-        private Tarro.Windows.Forms.RichTextBox txtMessageHeader;
+        private System.Windows.Forms.RichTextBox txtMessageHeader;
 
         /// <summary>
         /// CLASS_NAME
@@ -147,7 +147,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         /// </summary>
         private void InitializeComponent()
         {
-            this.txtMessageHeader = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMessageHeader = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             //
             // txtMessageHeader
