@@ -28,8 +28,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             // Each call passes ResourceMapper.SelectedLanguage, read at that moment. A language
             // change therefore shows in the next text fetched, with no reload. Texts already
             // placed on controls keep the old language until they are fetched again.
-            string l_str = LocalManager.GetString(p_name, ResourceMapper.SelectedLanguage);
-            return l_str;
+            return LocalManager.GetString(p_name, ResourceMapper.SelectedLanguage);
         }
 
         /// <summary>
@@ -98,8 +97,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("UTIL_MSG_PLEASE_ADD_COMMENTS");
-                    return l_str;
+                    return GetString("UTIL_MSG_PLEASE_ADD_COMMENTS");
                 }
             }
         }
@@ -122,8 +120,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_LABEL");
-                    return l_str;
+                    return GetString("JOURNAL_LABEL");
                 }
             }
 
@@ -132,8 +129,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_SUBJECT");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_SUBJECT");
                 }
             }
 
@@ -142,8 +138,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_CATEGORY");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_CATEGORY");
                 }
             }
 
@@ -152,8 +147,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_ENTRY");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_ENTRY");
                 }
             }
 
@@ -162,8 +156,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_START");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_START");
                 }
             }
 
@@ -172,8 +165,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_CONTACT");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_CONTACT");
                 }
             }
 
@@ -182,8 +174,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_ATTACH");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_ATTACH");
                 }
             }
 
@@ -192,8 +183,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_COMPANY");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_COMPANY");
                 }
             }
 
@@ -202,8 +192,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_HEADER_DURATION");
-                    return l_str;
+                    return GetString("JOURNAL_HEADER_DURATION");
                 }
             }
         }
@@ -217,8 +206,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_SUBJECT");
-                    return l_str;
+                    return GetString("TASK_HEADER_SUBJECT");
                 }
             }
 
@@ -227,8 +215,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_START_DATE");
-                    return l_str;
+                    return GetString("TASK_HEADER_START_DATE");
                 }
             }
 
@@ -237,8 +224,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_STATUS");
-                    return l_str;
+                    return GetString("TASK_HEADER_STATUS");
                 }
             }
             internal static string TASK_HEADER_DUE_DATE
@@ -246,8 +232,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_DUE_DATE");
-                    return l_str;
+                    return GetString("TASK_HEADER_DUE_DATE");
                 }
             }
             internal static string TASK_HEADER_PRIORITY
@@ -255,8 +240,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_PRIORITY");
-                    return l_str;
+                    return GetString("TASK_HEADER_PRIORITY");
                 }
             }
             internal static string TASK_HEADER_PERCENT_COMPLETE
@@ -264,8 +248,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_PERCENT_COMPLETE");
-                    return l_str;
+                    return GetString("TASK_HEADER_PERCENT_COMPLETE");
                 }
             }
 
@@ -274,8 +257,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_REMINDER");
-                    return l_str;
+                    return GetString("TASK_HEADER_REMINDER");
                 }
             }
 
@@ -284,8 +266,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_OWNER");
-                    return l_str;
+                    return GetString("TASK_HEADER_OWNER");
                 }
             }
             internal static string TASK_HEADER_RECURRENCE
@@ -293,8 +274,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_RECURRENCE");
-                    return l_str;
+                    return GetString("TASK_HEADER_RECURRENCE");
                 }
             }
             internal static string TASK_HEADER_ATTACHMENTS
@@ -302,8 +282,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("TASK_HEADER_ATTACHMENTS");
-                    return l_str;
+                    return GetString("TASK_HEADER_ATTACHMENTS");
                 }
             }
         }
@@ -319,8 +298,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     // The property name and the resource key differ here. Renaming either side
                     // does not update the other.
-                    string l_str = GetString("CONTACT_HEADER_LABEL_CONTACTS");
-                    return l_str;
+                    return GetString("CONTACT_HEADER_LABEL_CONTACTS");
                 }
             }
 
@@ -329,8 +307,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CONTACT_SWITCHBTN_TOOLTIP");
-                    return l_str;
+                    return GetString("CONTACT_SWITCHBTN_TOOLTIP");
                 }
             }
 
@@ -339,8 +316,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CONTACT_VIEWS");
-                    return l_str;
+                    return GetString("CONTACT_VIEWS");
                 }
             }
 
@@ -349,8 +325,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CONTACT_BUSINESS_VIEW");
-                    return l_str;
+                    return GetString("CONTACT_BUSINESS_VIEW");
                 }
             }
 
@@ -359,8 +334,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CONTACT_LIST_VIEW");
-                    return l_str;
+                    return GetString("CONTACT_LIST_VIEW");
                 }
             }
         }
@@ -375,8 +349,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_FROM");
-                    return l_str;
+                    return GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_FROM");
                 }
             }
             internal static string HOPIMAGE
@@ -384,8 +357,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_HOPIMAGE");
-                    return l_str;
+                    return GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_HOPIMAGE");
                 }
             }
             internal static string IMAGEARROW
@@ -393,8 +365,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_IMAGEARROW");
-                    return l_str;
+                    return GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_IMAGEARROW");
                 }
             }
             internal static string SERVER2
@@ -402,8 +373,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_SERVER2");
-                    return l_str;
+                    return GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_SERVER2");
                 }
             }
             internal static string TIME
@@ -411,8 +381,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_TIME");
-                    return l_str;
+                    return GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_TIME");
                 }
             }
             internal static string TO
@@ -420,8 +389,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_TO");
-                    return l_str;
+                    return GetString("USERCONTROL_EMAILHOP_GRIDCOLDISPNAME_TO");
                 }
             }
         }
@@ -437,8 +405,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_ATTACH_NAME");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_ATTACH_NAME");
                 }
             }
             internal static string FOLDER_PATH
@@ -446,8 +413,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_FOLDER_PATH");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_FOLDER_PATH");
                 }
             }
             internal static string MAIL_SUBJECT
@@ -455,8 +421,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_MAIL_SUBJECT");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_MAIL_SUBJECT");
                 }
             }
             internal static string SOURCE_FILE_NAME
@@ -464,8 +429,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_SOURCE_FILE_NAME");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_SOURCE_FILE_NAME");
                 }
             }
             internal static string ATTACHMENT_SIZE
@@ -473,8 +437,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_ATTACH_SIZE");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_ATTACH_SIZE");
                 }
             }
             internal static string DATE_TIME
@@ -482,8 +445,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_DATE_TIME");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_DATE_TIME");
                 }
             }
             internal static string REVIEW_STATUS
@@ -491,8 +453,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_REVIEW_STATUS");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_REVIEW_STATUS");
                 }
             }
 
@@ -501,8 +462,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_COMMENTS");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_COMMENTS");
                 }
             }
             internal static string IMPORTANCE
@@ -510,8 +470,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ATTACHMENTGRIDCOLDISPNAME_IMPORTANCE");
-                    return l_str;
+                    return GetString("CS_ATTACHMENTGRIDCOLDISPNAME_IMPORTANCE");
                 }
             }
         }
@@ -526,8 +485,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_FULLNAME");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_FULLNAME");
                 }
             }
             internal static string COMPANY
@@ -535,8 +493,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_COMPANY");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_COMPANY");
                 }
             }
             internal static string CONTACTID
@@ -544,8 +501,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_CONTACTID");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_CONTACTID");
                 }
             }
             internal static string DESIGNATION
@@ -553,8 +509,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_DESIGNATION");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_DESIGNATION");
                 }
             }
             internal static string EMAILADDRESS1
@@ -562,8 +517,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_EMAILADDRESS1");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_EMAILADDRESS1");
                 }
             }
             internal static string EMAILADDRESS2
@@ -571,8 +525,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_EMAILADDRESS2");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_EMAILADDRESS2");
                 }
             }
             internal static string EMAILADDRESS3
@@ -580,8 +533,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_EMAILADDRESS3");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_EMAILADDRESS3");
                 }
             }
             internal static string HOMEPHONE1
@@ -589,8 +541,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_HOMEPHONE1");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_HOMEPHONE1");
                 }
             }
             internal static string BUSINESSPHONE1
@@ -598,8 +549,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_BUSINESSPHONE1");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_BUSINESSPHONE1");
                 }
             }
             internal static string MOBILEPHONE1
@@ -607,8 +557,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CS_ContactGridColDispNames_MOBILEPHONE1");
-                    return l_str;
+                    return GetString("CS_ContactGridColDispNames_MOBILEPHONE1");
                 }
             }
         }
@@ -622,8 +571,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_ENTRYTYPE");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_ENTRYTYPE");
                 }
             }
 
@@ -632,8 +580,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_COMPANY");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_COMPANY");
                 }
             }
 
@@ -642,8 +589,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_JOURNALID");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_JOURNALID");
                 }
             }
 
@@ -652,8 +598,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_DURATION");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_DURATION");
                 }
             }
 
@@ -662,8 +607,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_START");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_START");
                 }
             }
 
@@ -672,8 +616,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_CATEGORY");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_CATEGORY");
                 }
             }
 
@@ -682,8 +625,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_SUBJECT");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_SUBJECT");
                 }
             }
 
@@ -694,8 +636,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     // The key is plural while the property is singular. The resource file must
                     // keep the plural key.
-                    string l_str = GetString("JOURNAL_DGV_CONTACTNAMES");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_CONTACTNAMES");
                 }
             }
 
@@ -704,8 +645,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_CHECKITEM");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_CHECKITEM");
                 }
             }
 
@@ -714,8 +654,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("JOURNAL_DGV_ISATTACH");
-                    return l_str;
+                    return GetString("JOURNAL_DGV_ISATTACH");
                 }
             }
         }
@@ -729,8 +668,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CALENDAR_DGV_SUBJECT");
-                    return l_str;
+                    return GetString("CALENDAR_DGV_SUBJECT");
                 }
             }
 
@@ -739,8 +677,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CALENDAR_DGV_LOCATION");
-                    return l_str;
+                    return GetString("CALENDAR_DGV_LOCATION");
                 }
             }
 
@@ -749,8 +686,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CALENDAR_DGV_START");
-                    return l_str;
+                    return GetString("CALENDAR_DGV_START");
                 }
             }
 
@@ -759,8 +695,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CALENDAR_DGV_END");
-                    return l_str;
+                    return GetString("CALENDAR_DGV_END");
                 }
             }
 
@@ -769,8 +704,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CALENDAR_DGV_RECPATTERN");
-                    return l_str;
+                    return GetString("CALENDAR_DGV_RECPATTERN");
                 }
             }
 
@@ -779,8 +713,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string l_str = GetString("CALENDAR_DGV_CATEGORY");
-                    return l_str;
+                    return GetString("CALENDAR_DGV_CATEGORY");
                 }
             }
         }
