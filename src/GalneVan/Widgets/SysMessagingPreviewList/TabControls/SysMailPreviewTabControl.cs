@@ -316,9 +316,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 // Renaming a view in the designer changes the key that GetTabVisiblity and
                 // SetTabVisiblity look up.
                 String l_TabName = Convert.ToString(m_messageHeaderView.Name);
-                Boolean l_Visibility = GetTabVisiblity(l_TabName);
-
-                return l_Visibility;
+                return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -339,9 +337,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 // The name is read-only because it comes from the base class lookup, which the
                 // category description ties to the resource file.
                 String l_TabName = Convert.ToString(m_messageHeaderView.Name);
-                String l_TabDisplayName = GetTabDisplayName(l_TabName);
-
-                return l_TabDisplayName;
+                return GetTabDisplayName(l_TabName);
             }
         }
 
@@ -355,9 +351,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_emailHopView.Name);
-                String l_TabDisplayName = GetTabDisplayName(l_TabName);
-
-                return l_TabDisplayName;
+                return GetTabDisplayName(l_TabName);
             }
         }
         [System.ComponentModel.Category("MIMEView"),
@@ -369,9 +363,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_mimeView.Name);
-                Boolean l_Visibility = GetTabVisiblity(l_TabName);
-
-                return l_Visibility;
+                return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -389,9 +381,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_mimeView.Name);
-                String l_TabDisplayName = GetTabDisplayName(l_TabName);
-
-                return l_TabDisplayName;
+                return GetTabDisplayName(l_TabName);
             }
         }
         [System.ComponentModel.Category("HTMLView"),
@@ -403,9 +393,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_htmlView.Name);
-                Boolean l_Visibility = GetTabVisiblity(l_TabName);
-
-                return l_Visibility;
+                return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -423,9 +411,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_htmlView.Name);
-                String l_TabDisplayName = GetTabDisplayName(l_TabName);
-
-                return l_TabDisplayName;
+                return GetTabDisplayName(l_TabName);
             }
         }
         [System.ComponentModel.Category("RTFView"), System.ComponentModel.Description("Select true if you want to show the RTF View")
@@ -436,9 +422,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_rtfView.Name);
-                Boolean l_Visibility = GetTabVisiblity(l_TabName);
-
-                return l_Visibility;
+                return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -456,9 +440,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_rtfView.Name);
-                String l_TabDisplayName = GetTabDisplayName(l_TabName);
-
-                return l_TabDisplayName;
+                return GetTabDisplayName(l_TabName);
             }
         }
         [System.ComponentModel.Category("AttachmentView"), System.ComponentModel.Description("Select true if you want to show the Attachment View")
@@ -469,9 +451,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_attachmentView.Name);
-                Boolean l_Visibility = GetTabVisiblity(l_TabName);
-
-                return l_Visibility;
+                return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -489,9 +469,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 			get
             {
                 String l_TabName = Convert.ToString(m_attachmentView.Name);
-                String l_TabDisplayName = GetTabDisplayName(l_TabName);
-
-                return l_TabDisplayName;
+                return GetTabDisplayName(l_TabName);
             }
         }
 

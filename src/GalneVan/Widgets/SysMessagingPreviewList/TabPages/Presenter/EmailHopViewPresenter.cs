@@ -553,8 +553,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
         /// </summary>
         internal override object InitViewDetails(object p_objectToView)
         {
-            object resultObj = p_objectToView;
-            return resultObj;
+            return p_objectToView;
         }
     }
 }

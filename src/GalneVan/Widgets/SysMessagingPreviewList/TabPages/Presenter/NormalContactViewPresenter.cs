@@ -26,9 +26,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
         /// </summary>
         internal override object InitViewDetails(object p_objectToView)
         {
-            Object objReturned = p_objectToView;
-
-            return objReturned;
+            return p_objectToView;
         }
 
         #endregion
