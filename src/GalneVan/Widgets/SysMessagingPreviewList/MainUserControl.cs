@@ -49,7 +49,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             {
                 // Set before InitializeComponent so a layout failure is logged under the runtime
                 // type name.
-                MainUserControl.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                MainUserControl.CLASS_NAME = this.GetType().Name;
                 this.InitializeComponent();
             }
             catch (Exception ex)

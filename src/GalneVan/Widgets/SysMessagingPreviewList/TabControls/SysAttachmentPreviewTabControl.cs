@@ -221,12 +221,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // Visibility is keyed by the view's Name, so renaming a view in the designer
                 // changes which tab these properties reach.
-                String Name = System.Convert.ToString(m_attachmentPropertiesView.Name);
+                String Name = m_attachmentPropertiesView.Name;
                 return GetTabVisiblity(Name);
             }
             set
             {
-                String Name = System.Convert.ToString(m_attachmentPropertiesView.Name);
+                String Name = m_attachmentPropertiesView.Name;
                 SetTabVisiblity(Name, value);
             }
         }
@@ -242,7 +242,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             // Read-only; the text is looked up by the view's Name rather than stored here.
             get
             {
-                String Name = System.Convert.ToString(m_attachmentPropertiesView.Name);
+                String Name = m_attachmentPropertiesView.Name;
                 return GetTabDisplayName(Name);
             }
         }
@@ -259,12 +259,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String Name = System.Convert.ToString(m_normalAttachmentView.Name);
+                String Name = m_normalAttachmentView.Name;
                 return GetTabVisiblity(Name);
             }
             set
             {
-                String Name = System.Convert.ToString(m_normalAttachmentView.Name);
+                String Name = m_normalAttachmentView.Name;
                 SetTabVisiblity(Name, value);
             }
         }
@@ -279,7 +279,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String Name = System.Convert.ToString(m_normalAttachmentView.Name);
+                String Name = m_normalAttachmentView.Name;
                 return GetTabDisplayName(Name);
             }
         }
@@ -296,12 +296,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String Name = System.Convert.ToString(m_NormalContactView.Name);
+                String Name = m_NormalContactView.Name;
                 return GetTabVisiblity(Name);
             }
             set
             {
-                String Name = System.Convert.ToString(m_NormalContactView.Name);
+                String Name = m_NormalContactView.Name;
                 SetTabVisiblity(Name, value);
             }
         }
@@ -318,12 +318,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String Name = System.Convert.ToString(m_ObjContactPropertyView.Name);
+                String Name = m_ObjContactPropertyView.Name;
                 return GetTabVisiblity(Name);
             }
             set
             {
-                String Name = System.Convert.ToString(m_ObjContactPropertyView.Name);
+                String Name = m_ObjContactPropertyView.Name;
                 SetTabVisiblity(Name, value);
             }
         }
@@ -476,7 +476,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // Replaces the fixed name with the runtime type name, so a derived class logs
                 // under its own name.
-                CLASS_NAME = System.Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 // Must run before the presenters are assigned, because it creates the views they
                 // are attached to.
                 InitializeComponent();

@@ -57,7 +57,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             try
             {
                 // Uses the runtime type name so log entries name a derived control correctly.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);             
+                CLASS_NAME = this.GetType().Name;             
 
                 //Presenter/Views vs TabControl mapping
                 ObjTabControlPresenter = new SysContactPreviewTabControlPresenter();

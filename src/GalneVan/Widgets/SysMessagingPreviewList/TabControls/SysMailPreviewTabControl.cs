@@ -315,13 +315,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 // Tabs are keyed by the Name of the view inside the page, not by the TabPage name.
                 // Renaming a view in the designer changes the key that GetTabVisiblity and
                 // SetTabVisiblity look up.
-                String l_TabName = Convert.ToString(m_messageHeaderView.Name);
+                String l_TabName = m_messageHeaderView.Name;
                 return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
-                String l_TabName = Convert.ToString(m_messageHeaderView.Name);
+                String l_TabName = m_messageHeaderView.Name;
                 // Visibility is applied at once through the base class, not deferred to Load.
                 SetTabVisiblity(l_TabName, value);
             }
@@ -336,7 +336,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // The name is read-only because it comes from the base class lookup, which the
                 // category description ties to the resource file.
-                String l_TabName = Convert.ToString(m_messageHeaderView.Name);
+                String l_TabName = m_messageHeaderView.Name;
                 return GetTabDisplayName(l_TabName);
             }
         }
@@ -350,7 +350,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_emailHopView.Name);
+                String l_TabName = m_emailHopView.Name;
                 return GetTabDisplayName(l_TabName);
             }
         }
@@ -362,13 +362,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_mimeView.Name);
+                String l_TabName = m_mimeView.Name;
                 return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
-                String l_TabName = Convert.ToString(m_mimeView.Name);
+                String l_TabName = m_mimeView.Name;
                 SetTabVisiblity(l_TabName, value);
             }
         }
@@ -380,7 +380,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_mimeView.Name);
+                String l_TabName = m_mimeView.Name;
                 return GetTabDisplayName(l_TabName);
             }
         }
@@ -392,13 +392,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_htmlView.Name);
+                String l_TabName = m_htmlView.Name;
                 return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
-                String l_TabName = Convert.ToString(m_htmlView.Name);
+                String l_TabName = m_htmlView.Name;
                 SetTabVisiblity(l_TabName, value);
             }
         }
@@ -410,7 +410,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_htmlView.Name);
+                String l_TabName = m_htmlView.Name;
                 return GetTabDisplayName(l_TabName);
             }
         }
@@ -421,13 +421,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_rtfView.Name);
+                String l_TabName = m_rtfView.Name;
                 return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
-                String l_TabName = Convert.ToString(m_rtfView.Name);
+                String l_TabName = m_rtfView.Name;
                 SetTabVisiblity(l_TabName, value);
             }
         }
@@ -439,7 +439,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_rtfView.Name);
+                String l_TabName = m_rtfView.Name;
                 return GetTabDisplayName(l_TabName);
             }
         }
@@ -450,13 +450,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_attachmentView.Name);
+                String l_TabName = m_attachmentView.Name;
                 return GetTabVisiblity(l_TabName);
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
-                String l_TabName = Convert.ToString(m_attachmentView.Name);
+                String l_TabName = m_attachmentView.Name;
                 SetTabVisiblity(l_TabName, value);
             }
         }
@@ -468,7 +468,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
             {
-                String l_TabName = Convert.ToString(m_attachmentView.Name);
+                String l_TabName = m_attachmentView.Name;
                 return GetTabDisplayName(l_TabName);
             }
         }
@@ -542,7 +542,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // The runtime type name replaces the literal, so a derived control logs under its
                 // own class name.
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
                 // InitializeComponent must run before the presenters are assigned and before
                 // initTabPages, because those steps work on the tab pages and views it creates.
                 // m_hexView belongs to the base class and already exists, since the base

@@ -365,12 +365,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_normalMailView.Name);
+                String p_tabName = m_normalMailView.Name;
                 return GetTabVisiblity(p_tabName);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_normalMailView.Name);
+                String p_tabName = m_normalMailView.Name;
                 SetTabVisiblity(p_tabName, value);
             }
         }
@@ -381,7 +381,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_normalMailView.Name);
+                String p_tabName = m_normalMailView.Name;
                 return GetTabDisplayName(p_tabName);
             }
         }
@@ -393,12 +393,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_hexView.Name);
+                String p_tabName = m_hexView.Name;
                 return GetTabVisiblity(p_tabName);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_hexView.Name);
+                String p_tabName = m_hexView.Name;
                 SetTabVisiblity(p_tabName, value);
             }
         }
@@ -409,7 +409,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_hexView.Name);
+                String p_tabName = m_hexView.Name;
                 return GetTabDisplayName(p_tabName);
             }
         }
@@ -420,12 +420,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_mailPropertiesView.Name);
+                String p_tabName = m_mailPropertiesView.Name;
                 return GetTabVisiblity(p_tabName);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_mailPropertiesView.Name);
+                String p_tabName = m_mailPropertiesView.Name;
                 SetTabVisiblity(p_tabName, value);
             }
         }
@@ -435,7 +435,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_mailPropertiesView.Name);
+                String p_tabName = m_mailPropertiesView.Name;
                 return GetTabDisplayName(p_tabName);
             }
         }
@@ -446,12 +446,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_commentsView.Name);
+                String p_tabName = m_commentsView.Name;
                 return GetTabVisiblity(p_tabName);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_commentsView.Name);
+                String p_tabName = m_commentsView.Name;
                 SetTabVisiblity(p_tabName, value);
             }
         }
@@ -461,7 +461,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_commentsView.Name);
+                String p_tabName = m_commentsView.Name;
                 return GetTabDisplayName(p_tabName);
             }
         }
@@ -573,7 +573,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 log4net.Config.XmlConfigurator.Configure();
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;

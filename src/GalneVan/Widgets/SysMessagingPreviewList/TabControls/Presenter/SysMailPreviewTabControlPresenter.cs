@@ -22,7 +22,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
             {
                 // The fixed name is set first so that the catch block still has a name to log
                 // with. The runtime type name then lets a subclass log under its own name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception exp)
             {

@@ -41,7 +41,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
             this.CLASS_NAME = "SysPreviewTabControlPresenter";
             try
             {
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
                 MessageClass.AddSupportedExtension();
             }
             catch (Exception ex)

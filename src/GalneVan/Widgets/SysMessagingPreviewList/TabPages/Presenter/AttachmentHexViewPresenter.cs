@@ -21,7 +21,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             try
             {
                 // Uses the runtime type name so subclasses log under their own name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception exp)
             {

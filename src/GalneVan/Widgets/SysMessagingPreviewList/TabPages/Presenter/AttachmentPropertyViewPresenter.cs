@@ -24,7 +24,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             try
             {
                 //Getting Name Of Class.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

@@ -33,7 +33,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             {
                 // CLASS_NAME is static, so each new instance overwrites it with its runtime type
                 // name for all later log entries.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
 
             }
             catch (Exception ex)

@@ -17,7 +17,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             this.CLASS_NAME = "CommentsViewPresenter";
             try
             {
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

@@ -32,7 +32,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             {
                 // GetType() gives the runtime type, so a subclass would log under its own name
                 // instead of this literal.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

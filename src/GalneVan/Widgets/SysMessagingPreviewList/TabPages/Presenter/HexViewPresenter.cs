@@ -26,7 +26,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             this.CLASS_NAME = "HexViewPresenter";
             try
             {
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

@@ -31,7 +31,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             {
                 // Replaces the literal with the runtime type name, so a subclass logs under its
                 // own name.
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

@@ -22,7 +22,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             {
                 // CLASS_NAME starts with the literal name so the catch below still has something
                 // to log if reading the runtime type name fails.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

@@ -42,7 +42,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             try
             {
                 //Setting class name
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

@@ -22,7 +22,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             {
                 // The runtime type name replaces the literal, so log entries name the actual
                 // subclass.
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {

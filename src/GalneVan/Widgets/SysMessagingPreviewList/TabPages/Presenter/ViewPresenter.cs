@@ -33,7 +33,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
             this.CLASS_NAME = "ViewPresenter";
             try
             {
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
                 // One worker per presenter; the latest load request made while it runs is kept
                 // and started after it, and is also reported as a cancelled completion.
                 m_bgworkerLoadView = new BackgroundWorker();

@@ -113,7 +113,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             m_objAttachGridView = null;
             try
             {
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
             }

@@ -30,7 +30,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
             }

@@ -31,7 +31,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             try
             {
                 //Gets The ClassName In CLASS_NAME
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
 
                 //Initialize The Component
                 InitializeComponent();

@@ -21,7 +21,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 // The name is replaced with the runtime type name so that log entries match the
                 // actual class.
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
 
                 InitializeComponent();
 

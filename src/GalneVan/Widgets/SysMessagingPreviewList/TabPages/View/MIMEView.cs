@@ -19,7 +19,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 // The field starts as a literal so that a failure before this line still logs
                 // under a usable class name; subclasses log under their own type name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
             }

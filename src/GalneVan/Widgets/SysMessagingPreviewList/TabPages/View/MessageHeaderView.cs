@@ -33,7 +33,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 // The runtime type name replaces the literal, so a subclass logs under its own
                 // name.
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
                 this.InitializeComponent();
 
                 // Docking fill is set after InitializeComponent so it overrides any designer

@@ -116,7 +116,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 // The type name is read at run time so that log entries from derived types carry
                 // their own name.
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
                 // Registration runs before InitializeComponent, so the ActiveX class can be found
                 // before any frame is created. With no configured path, registration is skipped.
                 if (!string.IsNullOrEmpty(MessageClass.str_DSOFramerDllPath))

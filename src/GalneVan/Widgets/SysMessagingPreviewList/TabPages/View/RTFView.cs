@@ -30,7 +30,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 // Replaces the literal default with the runtime type name, so a subclass logs
                 // under its own name.
-                this.CLASS_NAME = Convert.ToString(this.GetType().Name);
+                this.CLASS_NAME = this.GetType().Name;
                 this.InitializeComponent();
                 this.Dock = DockStyle.Fill;
             }

@@ -51,7 +51,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 // GetType() returns the runtime subclass, so log entries name the concrete view
                 // (for example "HexView") and not this base class.
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
 
                 InitializeComponent();
 
