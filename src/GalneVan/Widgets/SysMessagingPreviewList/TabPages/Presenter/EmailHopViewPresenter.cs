@@ -218,7 +218,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                             ipAddress = string.Empty;
                             if (ipMatches.Count > 0)
                             {
-                                ipAddress = ipMatches[0].Value.ToString();
+                                ipAddress = ipMatches[0].Value;
                                 if (temp.Contains("received: by".ToLower()) && !temp.Contains("x-received: by".ToLower()))
                                 {
                                     destinationIP = ipAddress;
@@ -276,7 +276,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                             ipAddress = string.Empty;
                             if (ipMatches.Count > 0)
                             {
-                                ipAddress = ipMatches[0].Value.ToString();
+                                ipAddress = ipMatches[0].Value;
                             }
                             if (string.IsNullOrEmpty(ipAddress))
                             {

@@ -433,7 +433,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                 Process[] myproc = Process.GetProcesses();
                 foreach (Process p in myproc)
                 {
-                    if (p.ProcessName.ToString().Equals("EXCEL") && p.MainWindowHandle == IntPtr.Zero)
+                    if (p.ProcessName.Equals("EXCEL") && p.MainWindowHandle == IntPtr.Zero)
                     {
                         p.Kill();
                     }
