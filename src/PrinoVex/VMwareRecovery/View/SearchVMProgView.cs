@@ -40,8 +40,8 @@ namespace PrinoVex.VMwareRecovery.View
         private System.Windows.Forms.ToolTip toolTipFolder;
 
         internal static Logger.ExceptionLogger m_objLogFile;
-        internal bool m_ExportStopped = false;
-        private SearchStopBtnClicked bo = null;
+        internal bool m_SearchStopped = false;
+        private SearchStopBtnClicked m_SearchStopBtnClicked = null;
         private bool m_bSearchComplete = false;
         private Helper m_objHelper;
 
@@ -273,11 +273,11 @@ namespace PrinoVex.VMwareRecovery.View
         {
             add
             {
-                this.bo= (SearchStopBtnClicked) Delegate.Combine(this.bo, value);
+                this.m_SearchStopBtnClicked= (SearchStopBtnClicked) Delegate.Combine(this.m_SearchStopBtnClicked, value);
             }
             remove
             {
-                this.bo = (SearchStopBtnClicked)Delegate.Remove(this.bo, value);
+                this.m_SearchStopBtnClicked = (SearchStopBtnClicked)Delegate.Remove(this.m_SearchStopBtnClicked, value);
             }
         }
         #endregion
@@ -320,12 +320,12 @@ namespace PrinoVex.VMwareRecovery.View
                 DialogResult blnResult = GalneVan.Tools.SysUtil.ShowAlert("", "PrinoVex VMware Recovery", "Are you sure, you want to stop search ?", GalneVan.Tools.Choice.YESNO, GalneVan.Tools.IconType.QUESTION);
                 if (DialogResult.Yes == blnResult)
                 {
-                    // Set before the handlers run so that code reading m_ExportStopped from them
+                    // Set before the handlers run so that code reading m_SearchStopped from them
                     // already sees the stop.
-                    m_ExportStopped = true;
-                    if (this.bo != null)
+                    m_SearchStopped = true;
+                    if (this.m_SearchStopBtnClicked != null)
                     {
-                    this.bo();
+                    this.m_SearchStopBtnClicked();
                     }
                     // Close re-enters FormClosing, which cancels again while m_bSearchComplete is
                     // false and shows the prompt a second time.
