@@ -1545,14 +1545,14 @@ namespace VMwareRecovery.Presenter
 
         private string GetVMNameFrmReaderId(string p_ReaderId,ref int iVMNo)
         {
-            string sVMfolderPath = string.Empty;
+            string sGuestOS = string.Empty;
             string sVMName = string.Empty;
             try
             {
-                iVMNo = ViewManager.GetVMInfo(p_ReaderId, out sVMfolderPath);
-                // Builds a folder name such as "VM 2( C:\VMs\Win )" from the VM number and folder
-                // path. If the lookup throws, the name stays empty.
-                sVMName = "VM " + iVMNo.ToString() + "( " + sVMfolderPath + " )";
+                iVMNo = ViewManager.GetVMInfo(p_ReaderId, out sGuestOS);
+                // Builds a folder name such as "VM 2( winxppro )" from the VM number and the guest
+                // OS named in the VM's .vmx file. If the lookup throws, the name stays empty.
+                sVMName = "VM " + iVMNo.ToString() + "( " + sGuestOS + " )";
             }
             catch (Exception ex)
             {
@@ -1660,8 +1660,8 @@ namespace VMwareRecovery.Presenter
             long iTotalBytesRead = 0;
             bool isSuccess = false;
             FileStream fileStream = null;
-            Int32 buffArray = (Int32)(4 * 1024);
-            int blockSize = buffArray;
+            Int32 iMaxBlockSize = 4 * 1024;
+            int blockSize = iMaxBlockSize;
             try
             {
                 // An existing file at the target path is removed first. FileMode.Append would
@@ -1681,9 +1681,9 @@ namespace VMwareRecovery.Presenter
                         else
                         {
                             long iRemainingSize = p_objSysFile.Size - iTotalBytesRead;
-                            if (iRemainingSize >= buffArray)
+                            if (iRemainingSize >= iMaxBlockSize)
                             {
-                                blockSize = buffArray;
+                                blockSize = iMaxBlockSize;
                             }
                             else
                             {
