@@ -41,7 +41,7 @@ namespace TORTEZA.DiskReader
         uint GetAllFolders(DriveID p_objDriveID);
         uint SearchItems(SearchParams p_objSearchParams);
         bool Serialize(string p_strSerialiseFilePath);
-        bool DeSerialize(DeserializeParams p_strDeSerialiseParams);
+        bool DeSerialize(DeserializeParams p_deserializeParams);
         /// <summary>
         /// Stops a running process.
         /// </summary>

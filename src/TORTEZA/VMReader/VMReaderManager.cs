@@ -1135,13 +1135,13 @@ namespace TORTEZA.VMReader
         /// this reader, which then lists, reads and searches without a scan.
         /// </summary>
         /// <returns>false when the file cannot be read or the disk cannot be opened</returns>
-        public bool DeSerialize(DeserializeParams p_strDeSerialiseParams)
+        public bool DeSerialize(DeserializeParams p_deserializeParams)
         {
             bool bRestored = false;
             try
             {
                 object[] arrSaved;
-                using (FileStream objStream = new FileStream(p_strDeSerialiseParams.m_SerailizedFilePath, FileMode.Open, FileAccess.Read))
+                using (FileStream objStream = new FileStream(p_deserializeParams.m_SerailizedFilePath, FileMode.Open, FileAccess.Read))
                 {
                     arrSaved = (object[])new BinaryFormatter().Deserialize(objStream);
                 }
