@@ -26,7 +26,6 @@ namespace Logger
         /// </summary>
         public ExceptionLogger(string LoggerName)
         {
-            m_objLogFile = LogManager.GetLogger("LuceneSearchEngine");
             m_objLogFile = LogManager.GetLogger(LoggerName);
             // Configuration runs on every construction, after the logger is fetched. A failure
             // here is written through this same logger and is not rethrown.
