@@ -1328,7 +1328,7 @@ namespace PrinoVex.VMwareRecovery
             this.panel_Body.Margin = new System.Windows.Forms.Padding(0);
             this.panel_Body.Movable = false;
             this.panel_Body.Name = "panel_Body";
-            this.panel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.panel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.panel_Body.Size = new System.Drawing.Size(804, 480);
             this.panel_Body.TabIndex = 1;
             // 
@@ -1437,7 +1437,7 @@ namespace PrinoVex.VMwareRecovery
             this.sysPanel_Taskbar.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Taskbar.Movable = false;
             this.sysPanel_Taskbar.Name = "sysPanel_Taskbar";
-            this.sysPanel_Taskbar.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Taskbar.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Taskbar.Size = new System.Drawing.Size(804, 30);
             this.sysPanel_Taskbar.TabIndex = 2;
             // 
@@ -1499,7 +1499,7 @@ namespace PrinoVex.VMwareRecovery
             this.panel_Top.Margin = new System.Windows.Forms.Padding(0);
             this.panel_Top.Movable = false;
             this.panel_Top.Name = "panel_Top";
-            this.panel_Top.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.panel_Top.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.panel_Top.Size = new System.Drawing.Size(804, 34);
             this.panel_Top.TabIndex = 0;
             // 

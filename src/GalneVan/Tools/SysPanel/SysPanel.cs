@@ -17,7 +17,7 @@ namespace GalneVan.Tools.SysPanel
         /// <summary>
         /// Border colours of the panel. Default draws no border of its own.
         /// </summary>
-        public enum MyEnum
+        public enum BorderColor
         {
             Default,
         }
@@ -28,7 +28,7 @@ namespace GalneVan.Tools.SysPanel
         private Point PanelMouseDownLocation = new Point();
         private bool m_movable = false;
         private bool m_isCurledEdge = false;
-        private MyEnum m_panelBorderColor = MyEnum.Default;
+        private BorderColor m_panelBorderColor = BorderColor.Default;
 
         #endregion
 
@@ -52,7 +52,7 @@ namespace GalneVan.Tools.SysPanel
             set { m_movable = value; }
         }
 
-        public MyEnum PanelBorderColor
+        public BorderColor PanelBorderColor
         {
             get { return m_panelBorderColor; }
             set { m_panelBorderColor = value; }

@@ -127,7 +127,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Title.Margin = new Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Title.TabIndex = 0;
             // 
             // sysLabel_Title
@@ -152,7 +152,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Body.Margin = new Padding(0);
             this.sysPanel_Body.Movable = false;
             this.sysPanel_Body.Name = "sysPanel_Body";
-            this.sysPanel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Body.TabIndex = 1;
             // 
             // sysLabel_Partition
@@ -184,7 +184,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Bottom.Margin = new Padding(0);
             this.sysPanel_Bottom.Movable = false;
             this.sysPanel_Bottom.Name = "sysPanel_Bottom";
-            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Bottom.TabIndex = 2;
             // 
             // sysButton_OK

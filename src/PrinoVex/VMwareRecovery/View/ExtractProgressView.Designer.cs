@@ -90,7 +90,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Title.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Title.Size = new System.Drawing.Size(500, 28);
             this.sysPanel_Title.TabIndex = 0;
             // 
@@ -118,7 +118,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Bottom.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Bottom.Movable = false;
             this.sysPanel_Bottom.Name = "sysPanel_Bottom";
-            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Bottom.Size = new System.Drawing.Size(500, 39);
             this.sysPanel_Bottom.TabIndex = 1;
             // 
@@ -163,7 +163,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_ImageContainer.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_ImageContainer.Movable = false;
             this.sysPanel_ImageContainer.Name = "sysPanel_ImageContainer";
-            this.sysPanel_ImageContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_ImageContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysTableLayoutPanel_Body.SetRowSpan(this.sysPanel_ImageContainer, 2);
             this.sysPanel_ImageContainer.Size = new System.Drawing.Size(130, 122);
             this.sysPanel_ImageContainer.TabIndex = 0;
@@ -202,7 +202,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Folder.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Folder.Movable = false;
             this.sysPanel_Folder.Name = "sysPanel_Folder";
-            this.sysPanel_Folder.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Folder.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Folder.Size = new System.Drawing.Size(370, 61);
             this.sysPanel_Folder.TabIndex = 1;
             // 
@@ -239,7 +239,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_ItemCount.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_ItemCount.Movable = false;
             this.sysPanel_ItemCount.Name = "sysPanel_ItemCount";
-            this.sysPanel_ItemCount.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_ItemCount.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_ItemCount.Size = new System.Drawing.Size(370, 61);
             this.sysPanel_ItemCount.TabIndex = 2;
             // 

@@ -246,7 +246,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanelTitle.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanelTitle.Movable = true;
             this.sysPanelTitle.Name = "sysPanelTitle";
-            this.sysPanelTitle.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanelTitle.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanelTitle.Size = new System.Drawing.Size(451, 21);
             this.sysPanelTitle.TabIndex = 2;
             // 

@@ -186,7 +186,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Title.Margin = new Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Title.TabIndex = 0;
             // 
             // sysLabel_Title
@@ -214,7 +214,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Body.Margin = new Padding(0);
             this.sysPanel_Body.Movable = false;
             this.sysPanel_Body.Name = "sysPanel_Body";
-            this.sysPanel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Body.TabIndex = 1;
             // 
             // radioButton_VMFolder
@@ -266,7 +266,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Drives.Location = new Point(30, 96);
             this.sysPanel_Drives.Movable = false;
             this.sysPanel_Drives.Name = "sysPanel_Drives";
-            this.sysPanel_Drives.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Drives.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Drives.Size = new Size(360, 60);
             this.sysPanel_Drives.TabIndex = 4;
             // 
@@ -309,7 +309,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Bottom.Margin = new Padding(0);
             this.sysPanel_Bottom.Movable = false;
             this.sysPanel_Bottom.Name = "sysPanel_Bottom";
-            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Bottom.TabIndex = 2;
             // 
             // sysButton_OK

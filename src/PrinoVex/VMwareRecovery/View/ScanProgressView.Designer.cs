@@ -106,7 +106,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Title.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Title.Size = new System.Drawing.Size(498, 27);
             this.sysPanel_Title.TabIndex = 0;
             // 
@@ -133,7 +133,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Body.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Body.Movable = false;
             this.sysPanel_Body.Name = "sysPanel_Body";
-            this.sysPanel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Body.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Body.Size = new System.Drawing.Size(498, 120);
             this.sysPanel_Body.TabIndex = 1;
             // 
@@ -164,7 +164,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_ImageContainer.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_ImageContainer.Movable = false;
             this.sysPanel_ImageContainer.Name = "sysPanel_ImageContainer";
-            this.sysPanel_ImageContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_ImageContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_ImageContainer.Size = new System.Drawing.Size(120, 120);
             this.sysPanel_ImageContainer.TabIndex = 0;
             // 
@@ -223,7 +223,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_FileLabelContainer.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_FileLabelContainer.Movable = false;
             this.sysPanel_FileLabelContainer.Name = "sysPanel_FileLabelContainer";
-            this.sysPanel_FileLabelContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_FileLabelContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_FileLabelContainer.Size = new System.Drawing.Size(95, 40);
             this.sysPanel_FileLabelContainer.TabIndex = 0;
             // 
@@ -249,7 +249,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_FileSizeLabelContainer.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_FileSizeLabelContainer.Movable = false;
             this.sysPanel_FileSizeLabelContainer.Name = "sysPanel_FileSizeLabelContainer";
-            this.sysPanel_FileSizeLabelContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_FileSizeLabelContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_FileSizeLabelContainer.Size = new System.Drawing.Size(95, 40);
             this.sysPanel_FileSizeLabelContainer.TabIndex = 1;
             // 
@@ -274,7 +274,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_CreatedOnPanelContainer.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_CreatedOnPanelContainer.Movable = false;
             this.sysPanel_CreatedOnPanelContainer.Name = "sysPanel_CreatedOnPanelContainer";
-            this.sysPanel_CreatedOnPanelContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_CreatedOnPanelContainer.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_CreatedOnPanelContainer.Size = new System.Drawing.Size(95, 40);
             this.sysPanel_CreatedOnPanelContainer.TabIndex = 2;
             // 
@@ -299,7 +299,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_FileName.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_FileName.Movable = false;
             this.sysPanel_FileName.Name = "sysPanel_FileName";
-            this.sysPanel_FileName.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_FileName.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_FileName.Size = new System.Drawing.Size(283, 40);
             this.sysPanel_FileName.TabIndex = 3;
             // 
@@ -323,7 +323,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Size.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Size.Movable = false;
             this.sysPanel_Size.Name = "sysPanel_Size";
-            this.sysPanel_Size.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Size.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Size.Size = new System.Drawing.Size(283, 40);
             this.sysPanel_Size.TabIndex = 4;
             // 
@@ -347,7 +347,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Created.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Created.Movable = false;
             this.sysPanel_Created.Name = "sysPanel_Created";
-            this.sysPanel_Created.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Created.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Created.Size = new System.Drawing.Size(283, 40);
             this.sysPanel_Created.TabIndex = 5;
             // 
@@ -372,7 +372,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Bottom.Margin = new System.Windows.Forms.Padding(0);
             this.sysPanel_Bottom.Movable = false;
             this.sysPanel_Bottom.Name = "sysPanel_Bottom";
-            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Bottom.Size = new System.Drawing.Size(498, 38);
             this.sysPanel_Bottom.TabIndex = 2;
             // 

@@ -155,7 +155,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanelTitle.Margin = new Padding(0);
             this.sysPanelTitle.Movable = true;
             this.sysPanelTitle.Name = "sysPanelTitle";
-            this.sysPanelTitle.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanelTitle.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanelTitle.TabIndex = 2;
             // 
             // sysLabel_Header

@@ -129,7 +129,7 @@ namespace PrinoVex.VMwareRecovery.View
 			this.sysPanel_Search.Margin = new Padding(0);
 			this.sysPanel_Search.Movable = false;
 			this.sysPanel_Search.Name = "sysPanel_Search";
-			this.sysPanel_Search.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+			this.sysPanel_Search.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
 			this.sysPanel_Search.Size = new Size(694, 68);
 			this.sysPanel_Search.TabIndex = 0;
 			// 

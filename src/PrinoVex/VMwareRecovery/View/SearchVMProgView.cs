@@ -110,7 +110,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Title.Margin = new Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = SysPanel.BorderColor.Default;
             this.sysPanel_Title.Size = new Size(500, 28);
             this.sysPanel_Title.TabIndex = 0;
             this.sysLabel_Title.AutoSize = true;
@@ -132,7 +132,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Bottom.Margin = new Padding(0);
             this.sysPanel_Bottom.Movable = false;
             this.sysPanel_Bottom.Name = "sysPanel_Bottom";
-            this.sysPanel_Bottom.PanelBorderColor = SysPanel.MyEnum.Default;
+            this.sysPanel_Bottom.PanelBorderColor = SysPanel.BorderColor.Default;
             this.sysPanel_Bottom.Size = new Size(500, 39);
             this.sysPanel_Bottom.TabIndex = 1;
             this.sysButton_Stop.FlatStyle = FlatStyle.Flat;
@@ -167,7 +167,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_ImageContainer.Margin = new Padding(0);
             this.sysPanel_ImageContainer.Movable = false;
             this.sysPanel_ImageContainer.Name = "sysPanel_ImageContainer";
-            this.sysPanel_ImageContainer.PanelBorderColor = SysPanel.MyEnum.Default;
+            this.sysPanel_ImageContainer.PanelBorderColor = SysPanel.BorderColor.Default;
             this.sysTableLayoutPanel_Body.SetRowSpan(this.sysPanel_ImageContainer, 2);
             this.sysPanel_ImageContainer.Size = new Size(130, 122);
             this.sysPanel_ImageContainer.TabIndex = 0;
@@ -189,7 +189,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Folder.Margin = new Padding(0);
             this.sysPanel_Folder.Movable = false;
             this.sysPanel_Folder.Name = "sysPanel_Folder";
-            this.sysPanel_Folder.PanelBorderColor = SysPanel.MyEnum.Default;
+            this.sysPanel_Folder.PanelBorderColor = SysPanel.BorderColor.Default;
             this.sysPanel_Folder.Size = new Size(370, 61);
             this.sysPanel_Folder.TabIndex = 1;
             this.sysLabel_FolderName.AutoSize = true;
@@ -216,7 +216,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_ItemCount.Margin = new Padding(0);
             this.sysPanel_ItemCount.Movable = false;
             this.sysPanel_ItemCount.Name = "sysPanel_ItemCount";
-            this.sysPanel_ItemCount.PanelBorderColor = SysPanel.MyEnum.Default;
+            this.sysPanel_ItemCount.PanelBorderColor = SysPanel.BorderColor.Default;
             this.sysPanel_ItemCount.Size = new Size(370, 61);
             this.sysPanel_ItemCount.TabIndex = 2;
             this.sysLabel_VMNoValue.AutoSize = true;

@@ -97,7 +97,7 @@ namespace PrinoVex.VMwareRecovery.View
             this.sysPanel_Title.Margin = new Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Title.Size = new Size(420, 28);
             this.sysPanel_Title.TabIndex = 0;
             // 

@@ -172,7 +172,7 @@ namespace PrinoVex.VMwareRecovery
             this.sysPanel_Title.Margin = new Padding(0);
             this.sysPanel_Title.Movable = true;
             this.sysPanel_Title.Name = "sysPanel_Title";
-            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Title.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Title.TabIndex = 0;
             // 
             // sysLabel_Title
@@ -222,7 +222,7 @@ namespace PrinoVex.VMwareRecovery
             this.sysPanel_Bottom.Margin = new Padding(0);
             this.sysPanel_Bottom.Movable = false;
             this.sysPanel_Bottom.Name = "sysPanel_Bottom";
-            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.MyEnum.Default;
+            this.sysPanel_Bottom.PanelBorderColor = GalneVan.Tools.SysPanel.SysPanel.BorderColor.Default;
             this.sysPanel_Bottom.TabIndex = 2;
             // 
             // sysButton_Scan
