@@ -94,7 +94,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
                 tblMain.Controls.Add(m_objListView);
 
                 //Toolstrip renderer is initialized
-                toolStripViews.Renderer = new MySR();
+                toolStripViews.Renderer = new BorderlessToolStripRenderer();
                 
 
                 #endregion

@@ -5,9 +5,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Contacts
     /// <summary>
     /// Toolstrip renderer that keeps the system look but draws no toolstrip border.
     /// </summary>
-    public class MySR : ToolStripSystemRenderer
+    public class BorderlessToolStripRenderer : ToolStripSystemRenderer
     {
-        public MySR()
+        public BorderlessToolStripRenderer()
         {
         }
 
