@@ -238,10 +238,9 @@ namespace PrinoVex.VMwareRecovery.View
                     // Disable event handling for check box to avoid cycling.
                     UnregisterChkBxEvent();
 
-                    // Cell 0 holds the value from before this click; the grid is read-only, so the
-                    // toggle is done elsewhere. False here means the row is about to become
-                    // checked, which lowers the count, so the two branches look inverted against
-                    // the new state. Check this before changing the counting rule.
+                    // Cell 0 already holds the new value: the grid is read-only, and its own
+                    // CellClick handler, added before this one, has toggled it. False here means
+                    // the row was just unchecked, which raises the count.
                     if (!(bool)this.dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
                         m_iUncheckCount++;
                     else
