@@ -365,13 +365,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_normalMailView.Name;
-                return GetTabVisiblity(p_tabName);
+                String l_TabName = m_normalMailView.Name;
+                return GetTabVisiblity(l_TabName);
             }
             set
             {
-                String p_tabName = m_normalMailView.Name;
-                SetTabVisiblity(p_tabName, value);
+                String l_TabName = m_normalMailView.Name;
+                SetTabVisiblity(l_TabName, value);
             }
         }
         [PropertyTab("TabPagesInfo")]
@@ -381,8 +381,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_normalMailView.Name;
-                return GetTabDisplayName(p_tabName);
+                String l_TabName = m_normalMailView.Name;
+                return GetTabDisplayName(l_TabName);
             }
         }
 
@@ -393,13 +393,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_hexView.Name;
-                return GetTabVisiblity(p_tabName);
+                String l_TabName = m_hexView.Name;
+                return GetTabVisiblity(l_TabName);
             }
             set
             {
-                String p_tabName = m_hexView.Name;
-                SetTabVisiblity(p_tabName, value);
+                String l_TabName = m_hexView.Name;
+                SetTabVisiblity(l_TabName, value);
             }
         }
         [PropertyTab("TabPagesInfo")]
@@ -409,8 +409,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_hexView.Name;
-                return GetTabDisplayName(p_tabName);
+                String l_TabName = m_hexView.Name;
+                return GetTabDisplayName(l_TabName);
             }
         }
 
@@ -420,13 +420,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_mailPropertiesView.Name;
-                return GetTabVisiblity(p_tabName);
+                String l_TabName = m_mailPropertiesView.Name;
+                return GetTabVisiblity(l_TabName);
             }
             set
             {
-                String p_tabName = m_mailPropertiesView.Name;
-                SetTabVisiblity(p_tabName, value);
+                String l_TabName = m_mailPropertiesView.Name;
+                SetTabVisiblity(l_TabName, value);
             }
         }
         [Category("MailPropertiesView")]
@@ -435,8 +435,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_mailPropertiesView.Name;
-                return GetTabDisplayName(p_tabName);
+                String l_TabName = m_mailPropertiesView.Name;
+                return GetTabDisplayName(l_TabName);
             }
         }
 
@@ -446,13 +446,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_commentsView.Name;
-                return GetTabVisiblity(p_tabName);
+                String l_TabName = m_commentsView.Name;
+                return GetTabVisiblity(l_TabName);
             }
             set
             {
-                String p_tabName = m_commentsView.Name;
-                SetTabVisiblity(p_tabName, value);
+                String l_TabName = m_commentsView.Name;
+                SetTabVisiblity(l_TabName, value);
             }
         }
         [Category("CommentsView")]
@@ -461,8 +461,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = m_commentsView.Name;
-                return GetTabDisplayName(p_tabName);
+                String l_TabName = m_commentsView.Name;
+                return GetTabDisplayName(l_TabName);
             }
         }
 
