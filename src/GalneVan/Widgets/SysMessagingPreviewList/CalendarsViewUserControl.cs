@@ -408,7 +408,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                if (null != sysDataGridViewCalendar)
+                if (null != sysDataGridViewCalendar && null != m_DataTable && e.ColumnIndex >= 0)
                 {
                     // Header cells of Bitmap columns are drawn from the column's "Image" extended
                     // property, stretched to the cell, and the default header painting is skipped.
@@ -435,7 +435,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             try
             {
                 //Handle more than 1 rows addition.
-                if (e.RowCount > 1)
+                if (m_CkBox == null)
+                {
+                    // No header box exists when the "Select All" column is hidden.
+                }
+                else if (e.RowCount > 1)
                 {
                     if (true == CKBoxValue)
                     {
@@ -452,16 +456,17 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         else
                         {
                             //stop processing chked events.
-                            ProcessChkedChange = false;
+                            ProcessChkedChange = m_CkBox.Checked;
                             // Only some rows selected: the header shows Indeterminate, and the
-                            // flag is cleared beforehand so the change cannot clear the existing
-                            // selections.
+                            // flag is cleared beforehand when the change raises CheckedChanged, so
+                            // it cannot clear the existing selections.
                             m_CkBox.CheckState = CheckState.Indeterminate;
                         }
                     }
                     else
                     {
                         //Change check box value and return..
+                        ProcessChkedChange = !m_CkBox.Checked;
                         m_CkBox.CheckState = CheckState.Unchecked;
                         // The handler is called only when no row is selected, so the cached rows
                         // are written only in that case.
@@ -476,6 +481,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     // Checked is set first and CheckState after, so a single added row always
                     // leaves the header box fully Checked or Unchecked, never Indeterminate.
+                    ProcessChkedChange = false;
                     m_CkBox.Checked = CKBoxValue;
                     if (true == CKBoxValue)
                     {
@@ -485,6 +491,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     {
                         m_CkBox.CheckState = CheckState.Unchecked;
                     }
+                    ProcessChkedChange = true;
 
                     //Assign As It is to the element properties.
                     sysDataGridViewCalendar.m_dtCacheSource.Rows[e.RowIndex]["Select All"] = CKBoxValue;
@@ -552,7 +559,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                 if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
                                     //stop processing chked events.
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = m_CkBox.Checked;
                                     //Set Top level checkbox as checked.
                                     m_CkBox.CheckState = CheckState.Checked;
 
@@ -577,7 +584,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     }
 
                                     //stop processing chked events.
-                                    ProcessChkedChange = false;
+                                    ProcessChkedChange = m_CkBox.Checked;
                                     //Set Top level checkbox as Partial.
                                     m_CkBox.CheckState = CheckState.Indeterminate;
                                 }
@@ -609,7 +616,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Unchecked)
                                     {
                                         //stop processing chked events.
-                                        ProcessChkedChange = false;
+                                        ProcessChkedChange = m_CkBox.Checked;
                                         //Set Top level checkbox as Partial.
                                         m_CkBox.CheckState = CheckState.Indeterminate;
                                     }
