@@ -44,6 +44,23 @@ namespace Widgets.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Shows a list control of the given type on a form, built on a table of two unticked rows.
+        /// </summary>
+        static Control ShowList(Type p_listType, out DataTable p_table)
+        {
+            p_table = new DataTable();
+            p_table.Columns.Add("Select All", typeof(bool));
+            p_table.Columns.Add("Subject");
+            p_table.Columns.Add("Tag", typeof(object)).ExtendedProperties["Hidden"] = true;
+            p_table.Rows.Add(false, "First", "item 1");
+            p_table.Rows.Add(false, "Second", "item 2");
+            Control list = (Control)Activator.CreateInstance(p_listType, p_table);
+            list.Dock = DockStyle.Fill;
+            new Form { Size = new Size(600, 400), Controls = { list } }.Show();
+            return list;
+        }
+
         [Theory]
         [InlineData(typeof(MailsViewUserControl), "eGetMailObject")]
         [InlineData(typeof(ContactsViewUserControl), "eGetContactObject")]
@@ -53,15 +70,8 @@ namespace Widgets.Tests
         [InlineData(typeof(JournalsViewUserControl), "eGetJournalObject")]
         public void ListShowsItsRowsAClickedRowRaisesItsItemAndTheHeaderBoxTicksEveryRow(Type p_listType, string p_itemEvent)
         {
-            DataTable table = new DataTable();
-            table.Columns.Add("Select All", typeof(bool));
-            table.Columns.Add("Subject");
-            table.Columns.Add("Tag", typeof(object)).ExtendedProperties["Hidden"] = true;
-            table.Rows.Add(false, "First", "item 1");
-            table.Rows.Add(false, "Second", "item 2");
-            Control list = (Control)Activator.CreateInstance(p_listType, table);
-            list.Dock = DockStyle.Fill;
-            new Form { Size = new Size(600, 400), Controls = { list } }.Show();
+            DataTable table;
+            Control list = ShowList(p_listType, out table);
             Recorder recorder = new Recorder();
             EventInfo itemEvent = p_listType.GetEvent(p_itemEvent);
             itemEvent.AddEventHandler(list, Delegate.CreateDelegate(itemEvent.EventHandlerType, recorder, "OnItem"));
@@ -84,6 +94,44 @@ namespace Widgets.Tests
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(headerBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             Assert.True(recorder.Ticked);
             Assert.Equal(new[] { "True|First|item 1", "True|Second|item 2" }, Sample.Rows(grid));
+        }
+
+        [Theory]
+        [InlineData(typeof(MailsViewUserControl), "UpdateMailsViewUserCtrl")]
+        [InlineData(typeof(ContactsViewUserControl), "UpdateContactsViewUserCtrl")]
+        [InlineData(typeof(CalendarsViewUserControl), "UpdateCalendarsViewUserCtrl")]
+        [InlineData(typeof(NotesViewUserControl), "UpdateNotesViewUserCtrl")]
+        [InlineData(typeof(TasksViewUserControl), "UpdateTasksViewUserCtrl")]
+        [InlineData(typeof(JournalsViewUserControl), "UpdateJournalsViewUserCtrl")]
+        public void HeaderBoxStillTicksEveryRowAfterARowsTickChangedItAndAnAppendedRowLeavesTheOthersTicks(Type p_listType, string p_update)
+        {
+            DataTable table;
+            Control list = ShowList(p_listType, out table);
+            p_listType.GetMethod("AssignDataTable").Invoke(list, new object[] { table });
+            Application.DoEvents();
+            DataGridView grid = Sample.Find<DataGridView>(list);
+            CheckBox headerBox = Sample.Find<CheckBox>(grid);
+            // A click on the header box, as in the test above.
+            Action<bool> clickHeader = p_ticked =>
+            {
+                headerBox.Checked = p_ticked;
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(headerBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            };
+
+            clickHeader(true);
+            Rectangle secondTick = grid.GetCellDisplayRectangle(0, 1, false);
+            Click(grid, new Point(secondTick.X + 5, secondTick.Y + 5));
+            Assert.Equal(new[] { "True|First|item 1", "False|Second|item 2" }, Sample.Rows(grid));
+            Assert.Equal(CheckState.Indeterminate, headerBox.CheckState);
+            clickHeader(false);
+            Assert.Equal(new[] { "False|First|item 1", "False|Second|item 2" }, Sample.Rows(grid));
+            clickHeader(true);
+            Assert.Equal(new[] { "True|First|item 1", "True|Second|item 2" }, Sample.Rows(grid));
+
+            // The host stored no select-all, so the appended row comes unticked.
+            table.Rows.Add(false, "Third", "item 3");
+            p_listType.GetMethod(p_update).Invoke(list, null);
+            Assert.Equal(new[] { "True|First|item 1", "True|Second|item 2", "False|Third|item 3" }, Sample.Rows(grid));
         }
 
         [Fact]
