@@ -45,6 +45,16 @@ namespace Widgets.Tests
         }
 
         /// <summary>
+        /// What a click on the header box does in Windows Forms: the box takes the new state, then
+        /// the click is reported (Mono turns a three-state box Indeterminate first).
+        /// </summary>
+        static void ClickHeader(CheckBox p_headerBox, bool p_ticked)
+        {
+            p_headerBox.Checked = p_ticked;
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_headerBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
+        /// <summary>
         /// Shows a list control of the given type on a form, built on a table of two unticked rows.
         /// </summary>
         static Control ShowList(Type p_listType, out DataTable p_table)
@@ -87,11 +97,7 @@ namespace Widgets.Tests
             Click(grid, new Point(second.X + 5, second.Y + 5));
             Assert.Equal("item 2", recorder.Item);
 
-            // What a click on the header box does in Windows Forms: the box turns Checked, then the
-            // click is reported (Mono turns a three-state box Indeterminate first).
-            CheckBox headerBox = Sample.Find<CheckBox>(grid);
-            headerBox.Checked = true;
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(headerBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            ClickHeader(Sample.Find<CheckBox>(grid), true);
             Assert.True(recorder.Ticked);
             Assert.Equal(new[] { "True|First|item 1", "True|Second|item 2" }, Sample.Rows(grid));
         }
@@ -111,21 +117,14 @@ namespace Widgets.Tests
             Application.DoEvents();
             DataGridView grid = Sample.Find<DataGridView>(list);
             CheckBox headerBox = Sample.Find<CheckBox>(grid);
-            // A click on the header box, as in the test above.
-            Action<bool> clickHeader = p_ticked =>
-            {
-                headerBox.Checked = p_ticked;
-                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(headerBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-            };
-
-            clickHeader(true);
+            ClickHeader(headerBox, true);
             Rectangle secondTick = grid.GetCellDisplayRectangle(0, 1, false);
             Click(grid, new Point(secondTick.X + 5, secondTick.Y + 5));
             Assert.Equal(new[] { "True|First|item 1", "False|Second|item 2" }, Sample.Rows(grid));
             Assert.Equal(CheckState.Indeterminate, headerBox.CheckState);
-            clickHeader(false);
+            ClickHeader(headerBox, false);
             Assert.Equal(new[] { "False|First|item 1", "False|Second|item 2" }, Sample.Rows(grid));
-            clickHeader(true);
+            ClickHeader(headerBox, true);
             Assert.Equal(new[] { "True|First|item 1", "True|Second|item 2" }, Sample.Rows(grid));
 
             // The host stored no select-all, so the appended row comes unticked.
