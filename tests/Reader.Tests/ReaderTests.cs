@@ -95,6 +95,8 @@ public class ReaderTests
             expected.AddRange(new[] { drive + "\\ False", drive + "\\Docs False", drive + "\\Docs\\Sub False", drive + "\\Empty False", drive + "\\OldDir True" });
         Assert.Equal(expected.OrderBy(s => s), folders.Select(f => f.FullPath + " " + f.m_bIsDeleted).OrderBy(s => s));
         Assert.All(folders, f => Assert.Equal(id, f.m_objFolderID.m_ReaderID));
+        // A folder id read back from its string writes the same string.
+        Assert.All(folders, f => Assert.Equal(f.m_objFolderID.IDToString(), new FolderID().StringToID(f.m_objFolderID.IDToString()).IDToString()));
     }
 
     [Fact]
@@ -118,6 +120,7 @@ public class ReaderTests
         Assert.Equal(new DateTime(2001, 5, 6, 12, 0, 0, DateTimeKind.Utc), readme.Modified.ToUniversalTime());
         Assert.Equal(".txt", readme.Extension);
         Assert.Equal("D:\\Docs", readme.Location);
+        Assert.Equal(readme.m_objFileID.IDToString(), new SysFileID().StringToID(readme.m_objFileID.IDToString()).IDToString());
         Assert.Empty(List(reader, folders.Single(f => f.FullPath == "C:\\Empty")));
     }
 
@@ -172,6 +175,8 @@ public class ReaderTests
             byte[] unallocated;
             Assert.Equal(1, reader.m_GrainStrm.read(65536, 1024, out unallocated));
             Assert.All(unallocated, b => Assert.Equal(0, b));
+            // Far past the disk's end the grain table entry can't be read, and the read fails.
+            Assert.Equal(-1, reader.m_GrainStrm.read(1L << 40, 512, out unallocated));
         }
     }
 
@@ -217,6 +222,24 @@ public class ReaderTests
         Assert.Equal(scanned.GetFile(big).Read(0, 200000), restored.GetFile(big).Read(0, 200000));
         Assert.False(new MonolithicFlat().DeSerialize(new DeserializeParams { m_SerailizedFilePath = saved + ".missing" }));
         Assert.Null(new VMReaderFactory().CreateInstance(new DeserializeParams { m_DiskType = kind, m_SerailizedFilePath = saved + ".missing" }));
+    }
+
+    [Fact]
+    public void The_dictionary_enumerator_steps_over_an_empty_dictionary_and_starts_again_after_Reset()
+    {
+        var enumerator = new PrinoVexDictEnum<int, string>(new[] { new Dictionary<int, string> { { 1, "a" } }, new Dictionary<int, string>(), new Dictionary<int, string> { { 2, "b" } } });
+        Func<List<int>> keys = () => { var found = new List<int>(); while (enumerator.MoveNext()) found.Add(((KeyValuePair<int, string>)enumerator.Current).Key); return found; };
+        Assert.Equal(new[] { 1, 2 }, keys());
+        enumerator.Reset();
+        Assert.Equal(new[] { 1, 2 }, keys());
+    }
+
+    [Fact]
+    public void Each_filter_type_sets_a_flag_of_its_own()
+    {
+        var flags = Enum.GetValues(typeof(FilterType)).Cast<FilterType>().Select(type => { var filter = new Filter(); filter.AddFilter(type); return filter.m_filterTypes; }).ToList();
+        Assert.All(flags, flag => Assert.True(flag != 0 && (flag & (flag - 1)) == 0));
+        Assert.Equal(flags.Count, flags.Distinct().Count());
     }
 
     [Fact]

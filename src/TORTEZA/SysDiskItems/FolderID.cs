@@ -114,6 +114,9 @@ namespace TORTEZA.SysDiskItems
 
 				// Set this general properties
 				objTempDPtr.m_DriveIndexOrID = m_DriveIndexOrID = l_objParentID.m_DriveIndexOrID;
+				objTempDPtr.m_HDIndexOrID = l_objParentID.m_HDIndexOrID;
+				objTempDPtr.m_objDiskItemType = l_objParentID.m_objDiskItemType;
+				objTempDPtr.m_objDriveType = l_objParentID.m_objDriveType;
 
 			}catch(Exception e){throw e;};
 

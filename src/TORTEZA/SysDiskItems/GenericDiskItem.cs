@@ -158,8 +158,8 @@ namespace TORTEZA.SysDiskItems
             return objIdBuilder.ToString();
         }
         /// <summary>
-        /// The drive fields are parsed into m_objParentID, not into this object's own inherited
-        /// fields. Only the reader and drive index are copied across.
+        /// The drive fields are parsed into m_objParentID and copied into the returned ID's own
+        /// inherited fields, so it writes the same string again.
         /// </summary>
         public SysFileID StringToID(string p_strID)
         {
@@ -176,6 +176,9 @@ namespace TORTEZA.SysDiskItems
                 // This also overwrites the drive index of the instance this method is called on,
                 // not just the returned one.
                 objSysFileID.m_DriveIndexOrID = m_DriveIndexOrID = objDriveID.m_DriveIndexOrID;
+                objSysFileID.m_HDIndexOrID = objDriveID.m_HDIndexOrID;
+                objSysFileID.m_objDiskItemType = objDriveID.m_objDiskItemType;
+                objSysFileID.m_objDriveType = objDriveID.m_objDriveType;
             }
             catch (Exception ex)
             {

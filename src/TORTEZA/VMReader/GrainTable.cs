@@ -180,7 +180,7 @@ namespace TORTEZA.VMReader
         #region readGTEntry()
         /// <summary>
         /// Reads one 32-bit grain table entry at lGrainEntryOff in the given extent and records
-        /// where it came from; on failure the entry keeps its default values.
+        /// where it came from; a failed read is logged and thrown on to the caller.
         /// </summary>
         private GrainTableEntry readGTEntry(int index, long lGrainEntryOff)
         {
@@ -199,6 +199,7 @@ namespace TORTEZA.VMReader
             catch (Exception ex)
             {
                 m_objLogFile.LogError("GrainStream", "readGTEntry", ex);
+                throw;
             }
             return gEntry;
         }
@@ -443,9 +444,9 @@ namespace TORTEZA.VMReader
                
                 bResult = m_IEnum.MoveNext();
                 
-                // Only one step to the next dictionary is taken per call, so an empty dictionary
-                // in the middle ends enumeration early; a null entry ends it too.
-                if (!bResult && m_DictArrList.Length - m_iCurrentdict > 1 && m_DictArrList[m_iCurrentdict + 1] != null)
+                // Empty dictionaries are stepped over until one yields an item; a null entry ends
+                // the enumeration.
+                while (!bResult && m_DictArrList.Length - m_iCurrentdict > 1 && m_DictArrList[m_iCurrentdict + 1] != null)
                 {
                     m_IEnum = m_DictArrList[++m_iCurrentdict].GetEnumerator();
                     bResult = m_IEnum.MoveNext();
@@ -489,9 +490,9 @@ namespace TORTEZA.VMReader
                 }
                 if (m_DictArrList.Length > 0)
                 {
-                    // After the loop the enumerator is reset to the first dictionary, but
-                    // m_iCurrentdict is left as it was.
+                    // After the loop the enumerator is reset to the first dictionary.
                     m_IEnum = m_DictArrList[0].GetEnumerator();
+                    m_iCurrentdict = 0;
                 }
             }
             catch (Exception ex)

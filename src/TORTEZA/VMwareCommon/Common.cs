@@ -104,12 +104,13 @@ namespace TORTEZA.VMwareCommon
             m_lMinSize = m_lMaxSize = 0;
         }
         /// <summary>
-        /// Flags accumulate through a bitwise OR, so adding one twice changes nothing. Nothing here
-        /// clears a flag once it is set.
+        /// Each filter type sets its own bit, the one at its enum value, and flags accumulate
+        /// through a bitwise OR, so adding one twice changes nothing. Nothing here clears a flag
+        /// once it is set.
         /// </summary>
         public void AddFilter(FilterType p_FilterType)
         {
-            m_filterTypes |= (UInt32)p_FilterType;
+            m_filterTypes |= 1u << (int)p_FilterType;
         }
     }
     public class DriveCompletionInfo
