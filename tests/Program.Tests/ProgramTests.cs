@@ -249,6 +249,8 @@ public class ProgramTests : IDisposable
         Directory.CreateDirectory(vm);
         File.WriteAllText(Path.Combine(vm, "Win.vmx"), "displayName = \"Win\"\nguestOS = \"win7\"\n");
         File.WriteAllText(Path.Combine(vm, "Win.VMDK"), "");
+        // A disk image directly in the searched folder is found too.
+        File.WriteAllText(Path.Combine(m_temp, "Root.vmdk"), "");
         Process.Start("ln", "-s \"" + m_temp + "\" \"" + Path.Combine(vm, "loop") + "\"").WaitForExit();
         var finder = new FileFinder();
         finder.FileFound += (FileFinder.OnFileFound)Delegate.CreateDelegate(typeof(FileFinder.OnFileFound), Presenter, "objFileFinder_FileFound");
@@ -257,6 +259,29 @@ public class ProgramTests : IDisposable
         Call(Presenter, "SearchVMFolders", new SearchVMParams(new FindParams { m_bSearchVM = true, m_strDrive = m_temp }, finder));
 
         var list = (DataTable)Get(Presenter, "m_dtTbleVMList");
-        Assert.Equal(new object[] { true, "Win", "win7", vm }, list.Rows.Cast<DataRow>().Single().ItemArray);
+        Assert.Equal(new[] { m_temp, vm }, list.Rows.Cast<DataRow>().Select(r => (string)r["VM Folder"]).OrderBy(f => f));
+        Assert.Equal(new object[] { true, "Win", "win7", vm }, list.Rows.Cast<DataRow>().Single(r => (string)r["VM Folder"] == vm).ItemArray);
+    }
+
+    [Fact]
+    public void A_stopped_drive_search_ends_and_the_next_search_runs_in_full()
+    {
+        foreach (string name in new[] { "A", "B" })
+        {
+            Directory.CreateDirectory(Path.Combine(m_temp, name));
+            File.WriteAllText(Path.Combine(m_temp, name, name + ".vmdk"), "");
+        }
+        var finder = new FileFinder();
+        bool stopOnFound = true;
+        finder.FileFound += (sender, e) => { if (stopOnFound) finder.StopSearch(); };
+        var drives = new ArrayList { m_temp };
+
+        Assert.Equal(1, finder.Search(".vmdk", drives).Rows.Count);
+        stopOnFound = false;
+        Assert.Equal(2, finder.Search(".vmdk", drives).Rows.Count);
+        // A stop while no search runs does not hold back the next one.
+        finder.StopSearch();
+        File.WriteAllText(Path.Combine(m_temp, "A", "C.vmdk"), "");
+        Assert.Equal(3, finder.Search(".vmdk", drives).Rows.Count);
     }
 }

@@ -77,11 +77,7 @@ namespace PrinoVex.VMwareRecovery.Classes
             }
             try
             {
-                if (m_blStopFlag)
-                {
-                    m_blStopFlag = false;
-                    return m_dtTableFiles;
-                }
+                m_blStopFlag = false;
                 addColumns();
                 if (null != m_dtTableFiles && m_dtTableFiles.Rows.Count > 0)
                 {
@@ -144,10 +140,11 @@ namespace PrinoVex.VMwareRecovery.Classes
             {
                 foreach (string strDrive in p_LstDriveLst)
                 {
+                    if (m_blStopFlag) break;
                     dInfo = new DirectoryInfo(strDrive);
                     try
                     {
-                        SearchDirectory(dInfo.GetDirectories(), "*" + p_strExtension);
+                        SearchDirectory(new DirectoryInfo[] { dInfo }, "*" + p_strExtension);
                     }
                     catch (Exception)
                     {
@@ -171,6 +168,7 @@ namespace PrinoVex.VMwareRecovery.Classes
             {
                 foreach (DirectoryInfo dirInfo in p_arrDirInfo)
                 {
+                    if (m_blStopFlag) break;
                     if ((dirInfo.Attributes & FileAttributes.ReparsePoint) != 0) continue;
                     try
                     {
