@@ -146,6 +146,16 @@ namespace Widgets.Tests
 
             Assert.Equal("Ann Sender", row[ContactProperties.FULLNAME]);
             Assert.Contains(Sample.Rows(Sample.Find<DataGridView>(browser)), cells => cells.Contains("|Ann Sender|Example Ltd|"));
+            // A click on the "Full name" header sorts the rows by the FullName column.
+            ContactItem second = Sample.Contact();
+            second.Contact_ID = new ContactID(Sample.Inbox, "C2");
+            second.FullName = "Aaron Able";
+            browser.AddContact(second, Sample.Inbox);
+            browser.SetContactOfSelectedFolder(Sample.Inbox.GetUniqueFolderID());
+            DataGridView grid = Sample.Find<DataGridView>(browser);
+            int fullName = grid.Columns[ContactProperties.FULLNAME].Index;
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(fullName, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+            Assert.Equal(new[] { "Aaron Able", "Ann Sender" }, grid.Rows.Cast<DataGridViewRow>().Select(gridRow => Convert.ToString(gridRow.Cells[fullName].Value)));
             // The Views menu switches to the business cards.
             ((ToolStripDropDownButton)Sample.Find<ToolStrip>(browser).Items[0]).DropDownItems[0].PerformClick();
             Assert.Contains("Example Ltd", Sample.Text(Sample.Find<ContactBusinessCard>(browser)));

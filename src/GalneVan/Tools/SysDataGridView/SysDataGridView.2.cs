@@ -228,15 +228,15 @@ namespace GalneVan.Tools.SysDataGridView
         {
             try
             {
-                // The header text wins over the column Name, and Name is only the fallback for a
-                // blank header.
-                string strColName = Columns[e.ColumnIndex].HeaderText;
+                // The column Name, which names the table column, wins over the header text, and the
+                // header text is only the fallback for a blank Name.
+                string strColName = Columns[e.ColumnIndex].Name;
 
               
 
                 if (String.IsNullOrEmpty(strColName))
                 {
-                    strColName = Columns[e.ColumnIndex].Name;
+                    strColName = Columns[e.ColumnIndex].HeaderText;
                 }
 
                  sortGridViewTable(strColName);
@@ -474,7 +474,7 @@ namespace GalneVan.Tools.SysDataGridView
                 }
 
 
-                // The header text is used as a sort column name, so it must match a table column
+                // The column name is used as a sort column name, so it must match a table column
                 // name. Names with spaces would need brackets to parse as a sort expression.
                 strSortColNameAndDir = p_strColName + " " + strSortDirection;
                 ResortTable(strSortColNameAndDir);

@@ -167,12 +167,13 @@ namespace GalneVan.Tools.SysDataGridView
         {
             try
             {
-                // The header text is used as the DataView column name, with Name as the fallback.
-                // If it matches no table column, the sort throws and the click is ignored.
-                string strHeadText = this.Columns[e.ColumnIndex].HeaderText;
+                // The column Name, which names the table column, is used as the DataView column
+                // name, with the header text as the fallback. If it matches no table column, the
+                // sort throws and the click is ignored.
+                string strHeadText = this.Columns[e.ColumnIndex].Name;
                 if (string.IsNullOrEmpty(strHeadText))
                 {
-                    strHeadText = this.Columns[e.ColumnIndex].Name;
+                    strHeadText = this.Columns[e.ColumnIndex].HeaderText;
                 }
 
                 sortGridViewTable(strHeadText);
