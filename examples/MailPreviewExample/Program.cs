@@ -173,6 +173,7 @@ namespace MailPreviewExample
                 To = message.To.ToString(),
                 CC = message.Cc.ToString(),
                 ReceivedByName = message.To.Mailboxes.First().Name,
+                ReceivedByEmailAddress = message.To.Mailboxes.First().Address,
                 SentOn = message.Date.UtcDateTime,
                 ReceivedDateTime = message.Date.UtcDateTime,
                 InternetMessageID = message.MessageId,

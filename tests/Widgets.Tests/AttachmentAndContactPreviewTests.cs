@@ -51,6 +51,8 @@ namespace Widgets.Tests
             }
             Assert.Contains("Sender", Sample.Properties(properties));
             Assert.Contains("+1 555 0101", Sample.Properties(properties));
+            // A contact that has been read.
+            Assert.Equal("YES", Sample.Property(properties, "Message flags", "Read"));
         }
 
         [Fact]

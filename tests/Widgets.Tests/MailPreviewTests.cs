@@ -116,21 +116,29 @@ namespace Widgets.Tests
         public void HexViewDumpsTheMailsFile()
         {
             SysMailPreviewTabControl tabControl = new SysMailPreviewTabControl();
-            Assert.True(Sample.Show(tabControl.m_hexView, Sample.Mail()));
-            Assert.Contains("00000000  53 75 62 6A 65 63 74 3A 20 51 75 61 72 74 65 72  Subject: Quarter", Sample.Text(tabControl.m_hexView));
+            Mail mail = Sample.Mail();
+            // A mail not yet written as an .eml file: the hex view dumps the one written for it.
+            mail.m_strEMLFilePath = "report.eml";
+            Assert.True(Sample.Show(tabControl.m_hexView, mail));
+            byte[] written = File.ReadAllBytes(Path.Combine(SysPreviewTabControl.AppDestinationPath, "report.eml"));
+            Assert.Contains("00000000  " + string.Join(" ", written.Take(16).Select(b => b.ToString("X2"))) + "  ", Sample.Text(tabControl.m_hexView));
         }
 
         [Fact]
         public void PropertiesViewShowsTheMailsValues()
         {
             SysMailPreviewTabControl tabControl = new SysMailPreviewTabControl();
-            Sample.Show(tabControl.m_mailPropertiesView, Sample.Mail());
+            Mail mail = Sample.Mail();
+            // Received by a mailbox other than the one it was sent to.
+            mail.ReceivedByEmailAddress = "desk@example.org";
+            Sample.Show(tabControl.m_mailPropertiesView, mail);
 
             string[] values = Sample.Properties(tabControl.m_mailPropertiesView);
             foreach (string value in new[] { "75322DA4AA4E2F3674CE0194956F8A3E", "IPM.Note", "report-1@example.com", "bob@example.org", "Quarterly report" })
             {
                 Assert.Contains(value, values);
             }
+            Assert.Equal("desk@example.org", Sample.Property(tabControl.m_mailPropertiesView, "Represented sender", "Email"));
         }
 
         [Fact]

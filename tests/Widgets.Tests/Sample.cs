@@ -162,6 +162,15 @@ namespace Widgets.Tests
         }
 
         /// <summary>
+        /// The value a properties view's grid shows in the named row of the named category.
+        /// </summary>
+        internal static string Property(PropertiesView p_view, string p_category, string p_name)
+        {
+            ICustomTypeDescriptor shown = (ICustomTypeDescriptor)Find<PropertyGrid>(p_view).SelectedObject;
+            return Convert.ToString(shown.GetProperties(new Attribute[0]).Cast<PropertyDescriptor>().Single(property => property.Category == p_category && property.DisplayName == p_name).GetValue(shown));
+        }
+
+        /// <summary>
         /// The cell values of a grid, row by row, each row's cells joined by "|".
         /// </summary>
         internal static string[] Rows(DataGridView p_grid)

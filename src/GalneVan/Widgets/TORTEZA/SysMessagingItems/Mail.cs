@@ -59,6 +59,8 @@ namespace TORTEZA.SysMessagingItems
 
         public string ReceivedByName { get; set; }
 
+        public string ReceivedByEmailAddress { get; set; }
+
         public DateTime ReceivedDateTime { get; set; }
 
         /// <summary>

@@ -232,7 +232,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                     _description = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_MSG_READ");
 
                     string _valueRead = "NO";
-                    if (_contactProperRef.UnRead == false)
+                    if (_contactProperRef.UnRead == true)
                     {
                         _valueRead = "NO";
                     }

@@ -54,11 +54,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 
                 if (null != mailItemObject)
                 {
-                    strEMLFilePath          = mailItemObject.m_strEMLFilePath;
-
-                    // Called after the path is read, so the returned value is the path the item
-                    // held before conversion.
+                    // Called before the path is read, so the returned value is the EML file the
+                    // conversion wrote.
                     this.ConvertEmailItemToEml(mailItemObject);
+
+                    strEMLFilePath          = mailItemObject.m_strEMLFilePath;
                 }
             }
             catch (Exception ex)
@@ -70,8 +70,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                 p_objectToView = null;
                 mailItemObject = null;
             }
-            // Null when the input is null, is not a Mail, or the cast fails; otherwise the item's
-            // saved file path.
+            // Null when the input is null, is not a Mail, or the cast fails; otherwise the path of
+            // the EML file written for the item.
             return strEMLFilePath;
         }
 

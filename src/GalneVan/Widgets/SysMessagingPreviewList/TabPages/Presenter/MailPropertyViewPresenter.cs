@@ -142,7 +142,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
                     strKey = ResourceFetcher.GetString("MAILLIST_PROPERTY_EMAIL");
                     strCategory = ResourceFetcher.GetString("MAILLIST_PROPERTYCATEGORY_REPRESENTSENDER");
                     strDescription = ResourceFetcher.GetString("MAILLIST_PROPERTYDESCRIPTION_EMAIL");
-                    objCustomProperty = new CustomProperty(strKey, objMail.To, true, true, strCategory, strDescription);
+                    objCustomProperty = new CustomProperty(strKey, objMail.ReceivedByEmailAddress, true, true, strCategory, strDescription);
                     objCustomPropertyGrid.Add(objCustomProperty);
 
                     strKey = ResourceFetcher.GetString("MAILLIST_PROPERTY_NAME");
