@@ -170,13 +170,13 @@ namespace GalneVan.Tools.SysDataGridView
                 // The column Name, which names the table column, is used as the DataView column
                 // name, with the header text as the fallback. If it matches no table column, the
                 // sort throws and the click is ignored.
-                string strHeadText = this.Columns[e.ColumnIndex].Name;
-                if (string.IsNullOrEmpty(strHeadText))
+                string strColName = this.Columns[e.ColumnIndex].Name;
+                if (string.IsNullOrEmpty(strColName))
                 {
-                    strHeadText = this.Columns[e.ColumnIndex].HeaderText;
+                    strColName = this.Columns[e.ColumnIndex].HeaderText;
                 }
 
-                sortGridViewTable(strHeadText);
+                sortGridViewTable(strColName);
             }
             catch
             {
